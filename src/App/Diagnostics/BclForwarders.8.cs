@@ -1,0 +1,555 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+
+namespace App.Diagnostics
+{
+    internal sealed partial class BclForwarders
+    {
+        internal sealed partial class ReportSection
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static int AddItem(object a, object d)
+            {
+                // Returns the index at which the item was stored, which is the previous count.
+                return ((ArrayList)a).Add(d);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static int GetItemCount(object a)
+            {
+                return ((ArrayList)a).Count;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void CopyItemsTo(object a, object d, int e)
+            {
+                ((ArrayList)a).CopyTo((Array)d, e);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void WriteField(object a, object d)
+            {
+                ((RecordWriter)a).eskuhvkO8((string)d);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void WriteRaw(object a, object d)
+            {
+                ((RecordWriter)a).eJJYfr2i0((string)d);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void AddToTable(object a, object d, object e)
+            {
+                ((FieldTable)a).Add(d, e);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static object Concatenate(object a, object d)
+            {
+                // String.Concat on objects treats a null argument as an empty string, so this
+                // never throws for null.
+                return string.Concat(a, d);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void RemoveKey(object a, object d)
+            {
+                ((FieldTable)a).Remove(d);
+            }
+        }
+
+        internal partial class RowCollection : ICollection, IEnumerable
+        {
+            /// <summary>
+            /// This is the keyed table backing the collection. Count, the indexers and enumeration
+            /// all read from it directly, with no copy.
+            /// </summary>
+            private object store;
+
+            public ReportSection this[int a]
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return (ReportSection)GetRowAt(store, a);
+                }
+            }
+
+            public ReportSection this[string a]
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return (ReportSection)GetEntry(store, a);
+                }
+            }
+
+            public int Count
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return GetCount(store);
+                }
+            }
+
+            public object SyncRoot
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return GetSyncRoot(store);
+                }
+            }
+
+            public bool IsSynchronized
+            {
+                [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+                {
+                    return GetIsSynchronized(store);
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Add2(ReportSection a)
+            {
+                // Sections are keyed by the value taken from the section itself. A second section
+                // with the same key is rejected before the insert, so the table never holds
+                // duplicates.
+                if (ContainsEntry(store, a))
+                {
+                    throw new ArgumentException(ResourceLookup.ResourceIndex.eh1msj65w(33262));
+                }
+
+                // The key is read from the section at insert time only. Changing that value
+                // afterwards does not re-key the entry, so Remove2 and the string indexer still
+                // use the old key.
+                InsertEntry(store, GetValue(a), a);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Remove2(string a)
+            {
+                RemoveEntry(store, a);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void CopyTo(Array a, int d)
+            {
+                CopyEntriesTo(store, a, d);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void CopyToArray(ReportSection[] a, int d)
+            {
+                // This goes through the ICollection interface of the table, which is the same copy
+                // as CopyTo but typed for a section array.
+                CopyCollectionTo(store, a, d);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public IEnumerator GetEnumerator()
+            {
+                return (IEnumerator)GetEnumeratorOf(store);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public RowCollection()
+            {
+                // The startup hook runs before the table is created, so it completes before the
+                // collection holds any storage.
+                ResetStorage();
+                store = new FieldTable();
+                kx9aTggvehNcBe7RQLM(this);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static object GetRowAt(object a, int d)
+            {
+                return ((FieldTable)a).eVo1oc3Ju(d);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static object GetEntry(object a, object d)
+            {
+                return ((FieldTable)a)[d];
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static int GetCount(object a)
+            {
+                return ((FieldTable)a).Count;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static object GetSyncRoot(object a)
+            {
+                return ((FieldTable)a).SyncRoot;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static bool GetIsSynchronized(object a)
+            {
+                return ((FieldTable)a).IsSynchronized;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static bool ContainsEntry(object a, object d)
+            {
+                return ((FieldTable)a).Contains(d);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static object GetValue(object a)
+            {
+                return ((ReportSection)a).eJJYfr2i0();
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void InsertEntry(object a, object d, object e)
+            {
+                ((FieldTable)a).Add(d, e);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void RemoveEntry(object a, object d)
+            {
+                ((FieldTable)a).Remove(d);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void CopyEntriesTo(object a, object d, int e)
+            {
+                ((FieldTable)a).CopyTo((Array)d, e);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void CopyCollectionTo(object a, object d, int e)
+            {
+                ((ICollection)a).CopyTo((Array)d, e);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static object GetEnumeratorOf(object a)
+            {
+                return ((FieldTable)a).eWTycRdnM();
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            internal static void ResetStorage()
+            {
+                Bootstrap.Startup.oUBRPhlzOXKMm();
+            }
+        }
+
+        internal partial class CsvWriter : IDisposable
+        {
+            private int indent;
+            private bool alwaysQuote;
+            private WriterState state;
+            private char delimiter;
+            private char marker;
+            private object target;
+            private object pending;
+            private object buffer;
+
+            private object baseStream;
+
+            private bool disposed;
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public int GetIndent()
+            {
+                return indent;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SetIndent(int a)
+            {
+                // Negative indents are rejected before the field changes, so a failed call leaves
+                // both the indent and its cached prefix untouched.
+                if (a < 0)
+                {
+                    throw new ArgumentException(ResourceLookup.ResourceIndex.eh1msj65w(33316));
+                }
+
+                indent = a;
+                // The cached indent prefix is rebuilt in full on each change rather than adjusted.
+                // For example, setting 4 after 2 clears the buffer and appends four spaces, so the
+                // buffer length always equals the indent.
+                p9ys89gjZ7FdKLjfDqn(buffer, 0, omuipTgGY2hbhU4E9sX(buffer));
+                for (int num = 0; num < a; num++)
+                {
+                    A96xxugPlbf8HFLSXdY(buffer, ' ');
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public bool GetAlwaysQuote()
+            {
+                return alwaysQuote;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SetAlwaysQuote(bool a)
+            {
+                alwaysQuote = a;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public WriterState GetState()
+            {
+                return state;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public char GetDelimiter()
+            {
+                return delimiter;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SetDelimiter(char a)
+            {
+                delimiter = a;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public char GetMarker()
+            {
+                return marker;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void SetMarker(char a)
+            {
+                marker = a;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public Stream GetBaseStream()
+            {
+                return (Stream)baseStream;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public CsvWriter(TextWriter a)
+            {
+                itfNINgnb35rK0pgfRL();
+                // The defaults are ';' to start comment lines and '=' between key and value; both
+                // setters can change them later.
+                delimiter = ';';
+                marker = '=';
+                pending = ResourceLookup.ResourceIndex.eh1msj65w(33374);
+                buffer = new StringBuilder();
+                i4FipkgNV4kaPtjvkm3(this);
+                target = a;
+                // The base stream is only captured when the target is a StreamWriter. For any
+                // other TextWriter, GetBaseStream returns null and Dispose skips the stream step.
+                StreamWriter streamWriter = a as StreamWriter;
+                if (streamWriter == null)
+                {
+                    return;
+                }
+
+                baseStream = te8iVSgbM3lyxy38BMm(streamWriter);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Close2()
+            {
+                // After this call every write method throws, because each one starts with
+                // EnsureNotClosed. Flush and ToString do not check the state and still reach the
+                // target.
+                Bph1amg1i19GcC2Q4L5(target);
+                state = WriterState.Closed;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Flush()
+            {
+                LlDDVPgJRZTgFFYnqCG(target);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public override string ToString()
+            {
+                return target.ToString();
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void WriteValue(string a)
+            {
+                EnsureNotClosed();
+                state = WriterState.Section;
+                e14mayJSm((string)HRxuILgyQTkl2T0UhQp(ResourceLookup.ResourceIndex.eh1msj65w(33382), a, ResourceLookup.ResourceIndex.eh1msj65w(33388)));
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void WriteKeyValue(string a, string d)
+            {
+                EnsureNotClosed();
+                state = WriterState.Section;
+                e14mayJSm((string)xpMM5dg3xklg412vmCT(ResourceLookup.ResourceIndex.eh1msj65w(33394), a, ResourceLookup.ResourceIndex.eh1msj65w(33400), e46VdxjD7(d)));
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void WriteAssignment(string a, string d)
+            {
+                EnsureCanWrite();
+                // The key, the marker and the value are joined with separator strings into one
+                // line. The marker defaults to '=' and can be changed with SetMarker before
+                // writing.
+                object[] array = new object[5]
+                {
+                        a,
+                        ResourceLookup.ResourceIndex.eh1msj65w(33406),
+                        marker,
+                        ResourceLookup.ResourceIndex.eh1msj65w(33412),
+                        Quote(d)
+                };
+                e14mayJSm((string)u5YOEngeM1teTh3w4Cr(array));
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void WriteEntry(string a, string d, string e)
+            {
+                EnsureCanWrite();
+                // This is the same layout as WriteAssignment, with a trailing part built from the
+                // third argument and appended after the quoted value.
+                object[] array = new object[6]
+                {
+                        a,
+                        ResourceLookup.ResourceIndex.eh1msj65w(33418),
+                        marker,
+                        ResourceLookup.ResourceIndex.eh1msj65w(33424),
+                        Quote(d),
+                        e46VdxjD7(e)
+                };
+                e14mayJSm((string)u5YOEngeM1teTh3w4Cr(array));
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void WriteEmptyLine()
+            {
+                EnsureNotClosed();
+                // A blank line before any section header moves Start to Comments, but never back.
+                // Once a section has been opened, blank lines leave the state at Section so
+                // entries can still follow.
+                if (state == WriterState.Start)
+                {
+                    state = WriterState.Comments;
+                }
+
+                e14mayJSm("");
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void WriteHeader(string a)
+            {
+                EnsureNotClosed();
+                // Comment lines keep the writer in the pre-section phase. Entries written after
+                // only comments still throw in EnsureCanWrite until a section header is written.
+                if (state == WriterState.Start)
+                {
+                    state = WriterState.Comments;
+                }
+
+                // A null comment text writes an empty line instead of a delimiter-prefixed line,
+                // so a null argument never throws here.
+                if (a != null)
+                {
+                    e14mayJSm((string)g0HDsrgt5MMGlZu5c86((object)delimiter, ResourceLookup.ResourceIndex.eh1msj65w(33430), a));
+                }
+                else
+                {
+                    e14mayJSm("");
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            public void Dispose()
+            {
+                lW49tlgg8I9D0p6J01m(this, true);
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected virtual void Dispose(bool a)
+            {
+                // Repeated Dispose calls are no-ops after the first. The target is still closed on
+                // that first call even when the argument is false.
+                if (disposed)
+                {
+                    return;
+                }
+
+                Bph1amg1i19GcC2Q4L5(target);
+                // The base stream is handled separately after the target, and only when one was
+                // captured in the constructor.
+                if (baseStream != null)
+                {
+                    cWjbWeguewakrYZ6MhJ(baseStream);
+                }
+
+                disposed = true;
+                // This step runs only for an explicit Dispose, not when the argument is false.
+                if (a)
+                {
+                    W4aGXmgoLa8KOVVWbBq(this);
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private string Quote(string a)
+            {
+                string result;
+                // With quoting on, the value is wrapped in double quotes before the shared
+                // processing step, so the quotes go through that step too. With quoting off, the
+                // value goes through it unchanged.
+                if (alwaysQuote)
+                {
+                    result = eJSAWZWUx((string)g0HDsrgt5MMGlZu5c86((object)'\"', a, (object)'\"'));
+                }
+                else
+                {
+                    result = eJSAWZWUx(a);
+                }
+
+                return result;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void EnsureCanWrite()
+            {
+                // Every entry write must come after a section header. Start and Comments both
+                // throw here, so only Section passes; WriteValue and WriteKeyValue are the only
+                // calls shown that move the state to Section.
+                EnsureNotClosed();
+                switch (state)
+                {
+                    case WriterState.Start:
+                    case WriterState.Comments:
+                        throw new InvalidOperationException(ResourceLookup.ResourceIndex.eh1msj65w(33436));
+                    case WriterState.Closed:
+                        throw new InvalidOperationException(ResourceLookup.ResourceIndex.eh1msj65w(33498));
+                    case WriterState.Section:
+                        break;
+                }
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            private void EnsureNotClosed()
+            {
+                if (state == WriterState.Closed)
+                {
+                    throw new InvalidOperationException(ResourceLookup.ResourceIndex.eh1msj65w(33542));
+                }
+            }
+        }
+    }
+}

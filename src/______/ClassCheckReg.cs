@@ -1,0 +1,79 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace 备案批量查询
+{
+	internal class ClassCheckReg
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string CheckReg(object sDomain)
+		{
+			ClassGetHtmlCode classGetHtmlCode = new ClassGetHtmlCode();
+			classGetHtmlCode.sUserAgent = Resources.StringTable.eh1msj65w(12230);
+			string text = (string)ClassCheckReg.FetchHtml(classGetHtmlCode, ClassCheckReg.ConcatStrings(Resources.StringTable.eh1msj65w(12372), sDomain), Resources.StringTable.eh1msj65w(12484));
+			// Only an empty or whitespace-only page from the first source triggers the second
+			// source. Any non-empty text, even an error page, is classified as it stands.
+			if (ClassCheckReg.AreStringsEqual(ClassCheckReg.TrimText(text), ""))
+			{
+				text = (string)ClassCheckReg.FetchHtml(classGetHtmlCode, ClassCheckReg.ConcatStrings(Resources.StringTable.eh1msj65w(12500), sDomain), Resources.StringTable.eh1msj65w(12612));
+			}
+			// Both sources empty yields its own outcome, distinct from the no-marker fallback at
+			// the end.
+			if (ClassCheckReg.AreStringsEqual(ClassCheckReg.TrimText(text), ""))
+			{
+				return Resources.StringTable.eh1msj65w(12628);
+			}
+			// Markers are tested in this order and the first match wins, so reordering changes the
+			// result for pages holding more than one marker. A match at index 0 counts as absent
+			// because the test is "> 0".
+			if (ClassCheckReg.IndexOfText(text, Resources.StringTable.eh1msj65w(12636)) > 0)
+			{
+				return Resources.StringTable.eh1msj65w(12650);
+			}
+			if (ClassCheckReg.IndexOfText(text, Resources.StringTable.eh1msj65w(12660)) > 0)
+			{
+				return Resources.StringTable.eh1msj65w(12674);
+			}
+			if (ClassCheckReg.IndexOfText(text, Resources.StringTable.eh1msj65w(12684)) > 0)
+			{
+				return Resources.StringTable.eh1msj65w(12696);
+			}
+			if (ClassCheckReg.IndexOfText(text, Resources.StringTable.eh1msj65w(12706)) > 0)
+			{
+				return Resources.StringTable.eh1msj65w(12718);
+			}
+			return Resources.StringTable.eh1msj65w(12728);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object ConcatStrings(object a, object d)
+		{
+			return string.Concat((string)a, (string)d);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object FetchHtml(object a, object d, object e)
+		{
+			return ((ClassGetHtmlCode)a).GetHtmlCode((string)d, (string)e);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object TrimText(object a)
+		{
+			return ((string)a).Trim();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool AreStringsEqual(object a, object d)
+		{
+			return (string)a == (string)d;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static int IndexOfText(object a, object d)
+		{
+			// IndexOf(string) uses culture-sensitive comparison under the current culture.
+			return ((string)a).IndexOf((string)d);
+		}
+	}
+}

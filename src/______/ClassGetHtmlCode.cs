@@ -1,0 +1,192 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using Resources;
+
+namespace 备案批量查询
+ {
+	internal class ClassGetHtmlCode
+	{
+		public object sPostCookies;
+
+		public object sPostString;
+
+		public object sReferer;
+
+		public object sUserAgent;
+
+		/// <summary>
+		/// An empty post string selects a plain download; any other value sends a form post.
+		/// </summary>
+		public string GetHtmlCode(string url, string charSet)
+		{
+			string result;
+			if ((string)sPostString == "")
+			{
+				result = GetHtml(url, charSet);
+			}
+			else
+			{
+				result = PostContent(url, charSet);
+			}
+			return result;
+		}
+
+		public string GetHtml(string url, string charSet)
+		{
+			if (url.ToLower().IndexOf(StringTable.eh1msj65w(3422)) < 0)
+			{
+				url = StringTable.eh1msj65w(3440) + url;
+			}
+			url = url.Replace(StringTable.eh1msj65w(3458), "");
+			url = url.Replace(StringTable.eh1msj65w(3464), "");
+			WebClient webClient;
+			string result;
+			try
+			{
+				webClient = new WebClient();
+				if (sPostCookies.ToString() != "")
+				{
+					webClient.Headers.Add(StringTable.eh1msj65w(3470), (string)sPostCookies);
+				}
+				if (((string)sUserAgent).Trim() == "")
+				{
+					webClient.Headers.Add(StringTable.eh1msj65w(3486), StringTable.eh1msj65w(3510));
+				}
+				else
+				{
+					webClient.Headers.Add(StringTable.eh1msj65w(3620), (string)sUserAgent);
+				}
+				webClient.Headers.Add(StringTable.eh1msj65w(3644), StringTable.eh1msj65w(3660));
+				webClient.Headers.Add(StringTable.eh1msj65w(3738), (string)sReferer);
+				webClient.Credentials = CredentialCache.DefaultCredentials;
+				byte[] bytes = webClient.DownloadData(url);
+				// Decoding with the system default first lets the charset pattern be read from the
+				// page; the bytes are decoded again below if a different charset applies.
+				string text = Encoding.Default.GetString(bytes);
+				try
+				{
+					if (charSet == null || charSet == "")
+					{
+						Match match = Regex.Match(text, StringTable.eh1msj65w(3756), RegexOptions.IgnoreCase | RegexOptions.Multiline);
+						// Group 2 holds the declared charset name; with no match it is empty and
+						// the default decoding stays.
+						string value = match.Groups[2].Value;
+						charSet = value;
+					}
+				}
+				catch
+				{
+				}
+				// An unknown charset name makes GetEncoding throw, which the outer catch turns
+				// into an empty result.
+				if (charSet != null && charSet != "" && Encoding.GetEncoding(charSet) != Encoding.Default)
+				{
+					text = Encoding.GetEncoding(charSet).GetString(bytes);
+				}
+				webClient.Dispose();
+				if (text.Length <= 0)
+				{
+					result = "";
+				}
+				else
+				{
+					result = text;
+				}
+			}
+			catch
+			{
+				result = "";
+			}
+			return result;
+		}
+
+		public string PostContent(string url, string charSet)
+		{
+			string result;
+			try
+			{
+				// The body is encoded in the caller's charset, so ContentLength counts bytes, not
+				// characters.
+				byte[] bytes = Encoding.GetEncoding(charSet).GetBytes((string)sPostString);
+				HttpWebRequest obj = (HttpWebRequest)WebRequest.Create(url);
+				obj.ContentType = StringTable.eh1msj65w(3816) + charSet;
+				obj.Accept = StringTable.eh1msj65w(3904);
+				obj.Headers[StringTable.eh1msj65w(4378)] = StringTable.eh1msj65w(4412);
+				obj.Headers[StringTable.eh1msj65w(4426)] = (string)sPostCookies;
+				if ((string)sUserAgent != "")
+				{
+					obj.UserAgent = (string)sUserAgent;
+				}
+				else
+				{
+					obj.UserAgent = StringTable.eh1msj65w(4442);
+				}
+				if ((string)sReferer != "")
+				{
+					obj.Referer = (string)sReferer;
+				}
+				obj.Method = StringTable.eh1msj65w(4554);
+				obj.KeepAlive = true;
+				obj.AllowAutoRedirect = true;
+				// ContentLength must be set before GetRequestStream opens the body stream.
+				obj.ContentLength = bytes.Length;
+				Stream requestStream = obj.GetRequestStream();
+				requestStream.Write(bytes, 0, bytes.Length);
+				requestStream.Close();
+				HttpWebResponse httpWebResponse = (HttpWebResponse)obj.GetResponse();
+				if (httpWebResponse.StatusCode != HttpStatusCode.OK)
+				{
+					result = "";
+				}
+				else
+				{
+					StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.GetEncoding(charSet));
+					string text2 = streamReader.ReadToEnd();
+					streamReader.Close();
+					requestStream.Close();
+					httpWebResponse.Close();
+					streamReader.Dispose();
+					requestStream.Dispose();
+					result = text2;
+				}
+			}
+			catch (Exception ex)
+			{
+				// Failures here return the exception's message text rather than an empty string.
+				string message = ex.Message;
+				result = message;
+			}
+			return result;
+		}
+
+		public string UrlEncode(string str, string CharSet)
+		{
+			StringBuilder stringBuilder = new StringBuilder();
+			byte[] bytes = Encoding.GetEncoding(CharSet).GetBytes(str);
+			int num = 0;
+			while (num < bytes.Length)
+			{
+				// Each byte becomes a prefixed lowercase hex value without a leading zero: 0xE4
+				// gives "e4", 0x0A gives "a".
+				stringBuilder.Append(StringTable.eh1msj65w(4566) + Convert.ToString(bytes[num], 16));
+				num++;
+			}
+			string result = stringBuilder.ToString();
+			return result;
+		}
+
+		/// <summary>
+		/// The fields start as strings because every method casts them to string before use.
+		/// </summary>
+		public ClassGetHtmlCode()
+		{
+			sPostString = "";
+			sReferer = "";
+			sUserAgent = StringTable.eh1msj65w(4572);
+			sPostCookies = "";
+		}
+	}
+}
