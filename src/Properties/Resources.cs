@@ -27,5 +27,11 @@ namespace 备案批量查询.Properties
         internal static Bitmap e => Blank();
         internal static Bitmap _3 => Blank();
         internal static Bitmap _1 => Blank();
+        internal static Bitmap ScanButton => Blank();
+        internal static Bitmap CheckRegButton => Blank();
+        internal static Bitmap CheckIPButton => Blank();
+        internal static Bitmap AddButton => Blank();
+        internal static Bitmap ExitButton => Blank();
+        internal static Bitmap QQ => Blank();
     }
 }

@@ -53,7 +53,7 @@ namespace 备案批量查询
                     if (iBeiAnTimeCycle > 0 && iCurDomainPos >= 0)
                     {
                         LV_TaskList.Invoke(Set_BeiAnInfoSub, iCurDomainPos, 8, "检查备案：一轮检查结束，等待 " + iBeiAnTimeCycle.ToString() + " 秒后重新开始一轮新的检查");
-                        Thread.Sleep(iBeiAnTimeCycle);
+                        Thread.Sleep(iBeiAnTimeCycle * 1000);
                     }
                 }
                 else
@@ -111,7 +111,7 @@ namespace 备案批量查询
                 LV_TaskList.Invoke(Set_BeiAnInfoSub, iCurDomainPosReg, 9, "准备检查域名注册信息。。。。");
                 try
                 {
-                    string sRegStatus = RunRegistrationCheck(iCurDomainReg);
+                    string sRegStatus = (string)RunRegistrationCheck(iCurDomainReg);
                     LV_TaskList.Invoke(Set_BeiAnInfoSub, iCurDomainPosReg, 9, sRegStatus);
                     
                 }
@@ -126,7 +126,7 @@ namespace 备案批量查询
                 if (iRegTimeCycle > 0)
                 {
                     LV_TaskList.Invoke(Set_BeiAnInfoSub, iCurDomainPosReg, 9, "检查域名注册信息进度 " + iRegTimeCycle.ToString() + " 秒后重新开始");
-                    Thread.Sleep(iRegTimeCycle);
+                    Thread.Sleep(iRegTimeCycle * 1000);
                 }
             }
             BGReg.CancelAsync();

@@ -703,7 +703,7 @@ namespace 备案批量查询
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetMoviesFolderIcon()
+		internal static Image GetMoviesFolderIcon()
 		{
 			return Resources.movies_folder;
 		}
@@ -715,43 +715,43 @@ namespace 备案批量查询
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetResourceImageD()
+		internal static Image GetResourceImageD()
 		{
 			return Resources.d;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetResourceImageA()
+		internal static Image GetResourceImageA()
 		{
 			return Resources.a;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetResourceImageDd()
+		internal static Image GetResourceImageDd()
 		{
 			return Resources.dd;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetResourceImageTt()
+		internal static Image GetResourceImageTt()
 		{
 			return Resources.tt;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetLimeIBookIcon()
+		internal static Image GetLimeIBookIcon()
 		{
 			return Resources.lime_iBook;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetOmniWebIcon()
+		internal static Image GetOmniWebIcon()
 		{
 			return Resources.OmniWeb;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetFinderIcon()
+		internal static Image GetFinderIcon()
 		{
 			return Resources.Finder;
 		}
@@ -769,13 +769,13 @@ namespace 备案批量查询
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetToolbarMoviesAlternativeIcon()
+		internal static Image GetToolbarMoviesAlternativeIcon()
 		{
 			return Resources.Toolbar___Movies___alternative;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetComputerIBookIcon()
+		internal static Image GetComputerIBookIcon()
 		{
 			return Resources.Computer___iBook;
 		}
@@ -805,51 +805,99 @@ namespace 备案批量查询
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetComputerIMacOffIcon()
+		internal static Image GetComputerIMacOffIcon()
 		{
 			return Resources.Computer___iMac___Off;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetComputerIMacIcon()
+		internal static Image GetComputerIMacIcon()
 		{
 			return Resources.Computer___iMac;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetComputerCinemaDisplayOffIcon()
+		internal static Image GetComputerCinemaDisplayOffIcon()
 		{
 			return Resources.Computer___Cinema_Display___Off;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetToolbarGetInfoIcon()
+		internal static Image GetToolbarGetInfoIcon()
 		{
 			return Resources.Toolbar___Get_info;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetResourceImage8()
+		internal static Image GetResourceImage8()
 		{
 			return Resources._8;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetResourceImageE()
+		internal static Image GetResourceImageE()
 		{
 			return Resources.e;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetResourceImage3()
+		internal static Image GetResourceImage3()
 		{
 			return Resources._3;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetResourceImage1()
+		internal static Image GetResourceImage1()
 		{
 			return Resources._1;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static Image GetScanButtonImage()
+		{
+			return Resources.ScanButton;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static Image GetCheckRegButtonImage()
+		{
+			return Resources.CheckRegButton;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static Image GetCheckIPButtonImage()
+		{
+			return Resources.CheckIPButton;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static Image GetAddButtonImage()
+		{
+			return Resources.AddButton;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static Image GetExitButtonImage()
+		{
+			return Resources.ExitButton;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static Image GetPictureBoxImage()
+		{
+			return Resources.QQ;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static Color GetStatusLabelForeColor()
+		{
+			return Color.Blue;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static Color GetLoginInfoForeColor()
+		{
+			return Color.Red;
 		}
 	}
 }

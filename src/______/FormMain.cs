@@ -51,7 +51,7 @@ namespace 备案批量查询
             // removing a row while walking SelectedItems by index would skip entries.
             for (iTotalIndex = 0; iTotalIndex < this.LV_TaskList.SelectedItems.Count; iTotalIndex++)
             {
-                szDomainName = this.LV_TaskList.SelectedItems[iTotalIndex].Text;
+                szDomainName = this.LV_TaskList.SelectedItems[iTotalIndex].SubItems[1].Text;
                 try
                 {
                     // The domain is passed as a positional OleDb parameter; OleDb matches "?" by

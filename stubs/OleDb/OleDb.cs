@@ -110,7 +110,9 @@ namespace System.Data.OleDb
         // The name is a label: the value is bound to the next "?" in the command text.
         public DbParameter AddWithValue(string parameterName, object value)
         {
-            return inner.Add(new SqliteParameter { Value = value });
+            SqliteParameter parameter = new SqliteParameter { Value = value };
+            inner.Add(parameter);
+            return parameter;
         }
     }
 }
