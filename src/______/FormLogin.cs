@@ -288,6 +288,7 @@ namespace 备案批量查询
 			CB_AutoLogin.TabIndex = 5;
 			CB_AutoLogin.Text = StringResources.StringLookup.eh1msj65w(1954);
 			CB_AutoLogin.UseVisualStyleBackColor = true;
+			CB_AutoLogin.CheckedChanged += new EventHandler(CB_AutoLogin_CheckedChanged);
 			BTN_Login.Location = new Point(172, 11);
 			BTN_Login.Name = StringResources.StringLookup.eh1msj65w(1966);
 			BTN_Login.Size = new Size(53, 23);
