@@ -378,6 +378,7 @@ namespace 备案批量查询
 			StartPosition = FormStartPosition.CenterScreen;
 			Text = StringResources.StringLookup.eh1msj65w(2362);
 			Load += new EventHandler(FormLogin_Load);
+			FormClosing += new FormClosingEventHandler(FormLogin_FormClosing);
 			MouseUp += new MouseEventHandler(PB_Banner_MouseUp);
 			MouseDown += new MouseEventHandler(PB_Banner_MouseDown);
 			MouseMove += new MouseEventHandler(PB_Banner_MouseMove);
