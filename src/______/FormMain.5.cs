@@ -57,42 +57,29 @@ namespace 备案批量查询
             Set_BeiAnInfoSub = SetBeiAnInfoSub;
             ChangeDomainPos = delegate
             {
-                iCurDomainPos = NextDomainPos(iCurDomainPos, bSingleBeianScann);
+                NextDomainPos(ref iCurDomainPos, ref iCurDomain, bSingleBeianScann);
                 PBarBeiAn.Value = iCurDomainPos < 0 ? PBarBeiAn.Maximum : iCurDomainPos;
-                if (iCurDomainPos >= 0)
-                    iCurDomain = LV_TaskList.Items[iCurDomainPos].SubItems[1].Text;
             };
-            ChangeDomainPosReg = delegate
-            {
-                iCurDomainPosReg = NextDomainPos(iCurDomainPosReg, false);
-                if (iCurDomainPosReg >= 0)
-                    iCurDomainReg = LV_TaskList.Items[iCurDomainPosReg].SubItems[1].Text;
-            };
-            ChangeDomainPosIP = delegate
-            {
-                iCurDomainPosIP = NextDomainPos(iCurDomainPosIP, false);
-                if (iCurDomainPosIP >= 0)
-                    iCurDomainIP = LV_TaskList.Items[iCurDomainPosIP].SubItems[1].Text;
-            };
-            ChangeDomainPosTitle = delegate
-            {
-                iCurDomainPosTitle = NextDomainPos(iCurDomainPosTitle, false);
-                if (iCurDomainPosTitle >= 0)
-                    iCurDomainTitle = LV_TaskList.Items[iCurDomainPosTitle].SubItems[1].Text;
-            };
+            ChangeDomainPosReg = delegate { NextDomainPos(ref iCurDomainPosReg, ref iCurDomainReg, false); };
+            ChangeDomainPosIP = delegate { NextDomainPos(ref iCurDomainPosIP, ref iCurDomainIP, false); };
+            ChangeDomainPosTitle = delegate { NextDomainPos(ref iCurDomainPosTitle, ref iCurDomainTitle, false); };
         }
 
         /// <summary>
-        /// The row after iPos, or after it among the selected rows only; -1 past the last.
+        /// Moves to the row after iPos, or to the next selected row, and reads its domain; -1 past
+        /// the last.
         /// </summary>
-        private int NextDomainPos(int iPos, bool bSelectedOnly)
+        private void NextDomainPos(ref int iPos, ref string sDomain, bool bSelectedOnly)
         {
             for (iPos++; iPos < LV_TaskList.Items.Count; iPos++)
             {
                 if (!bSelectedOnly || LV_TaskList.Items[iPos].Selected)
-                    return iPos;
+                {
+                    sDomain = LV_TaskList.Items[iPos].SubItems[1].Text;
+                    return;
+                }
             }
-            return -1;
+            iPos = -1;
         }
 
         private void SetBeiAnInfo(int iRow, string sOwnerName, string sType, string sICPNum, string sSiteName, string sSiteUrl, string sAddTime, string sBeiAn)

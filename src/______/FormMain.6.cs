@@ -318,8 +318,8 @@ namespace 备案批量查询
             bSingleBeianScann = true;
             iBeiAnNumberCount = 0;
             bStopFlagBeiAn = false;
-            iCurDomainPos = NextDomainPos(-1, true);
-            iCurDomain = LV_TaskList.Items[iCurDomainPos].SubItems[1].Text;
+            iCurDomainPos = -1;
+            NextDomainPos(ref iCurDomainPos, ref iCurDomain, true);
             PBarBeiAn.Maximum = LV_TaskList.Items.Count;
             BGBeiAn.RunWorkerAsync();
             BTN_ScanBeiAn.Text = "停止查询";
