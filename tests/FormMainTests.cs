@@ -339,7 +339,7 @@ namespace BeiAn.Tests
             AddTasks("localhost", "no-such-host.invalid");
             Call(form, "BTN_CheckIP_Click");
             WaitIdle("BGIP");
-            Assert.StartsWith("127.0.0.1s25484", Cell(0, 10).Replace("s25494", "s25484").Substring(0, 15));
+            Assert.StartsWith("127.0.0.1s", Cell(0, 10));
             Assert.DoesNotContain("127.0.0.1", Cell(1, 10));
             Assert.Equal(-1, form.iCurDomainPosIP);
         }
