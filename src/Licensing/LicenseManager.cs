@@ -42,7 +42,7 @@ namespace Licensing
 			remainingDays = 0;
 			// This string id differs from the one the static constructor uses for errorMessage, so
 			// the error text after a reset may differ from the text at type load.
-			errorMessage = Resources.StringTable.GetString(64666);
+			errorMessage = StringResources.StringLookup.GetString(64666);
 			licenseVersion = 1;
 			usageCount = 0;
 			maxDevices = 1;
@@ -375,7 +375,6 @@ namespace Licensing
 		private LicenseManager()
 		{
 			FlushTelemetry();
-			InitializeInstance(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -392,8 +391,8 @@ namespace Licensing
 			isVerificationPending = false;
 			failedAttempts = 0;
 			remainingDays = 0;
-			productKey = Resources.StringTable.GetString(64718);
-			errorMessage = Resources.StringTable.GetString(64770);
+			productKey = StringResources.StringLookup.GetString(64718);
+			errorMessage = StringResources.StringLookup.GetString(64770);
 			licenseVersion = 1;
 			usageCount = 0;
 			maxDevices = 1;

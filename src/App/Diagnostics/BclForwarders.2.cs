@@ -33,7 +33,7 @@ namespace App.Diagnostics
                     // A separator is only written once some text exists. This keeps the result
                     // from starting with a separator. For example, with a false, d true, e true
                     // and i false, the result is sixth, separator, seventh.
-                    if (GetTextLength(Now) > 0)
+                    if (ChunkDecoder.GetStringLength(Now) > 0)
                     {
                         Now += StringResources.StringLookup.GetString(27434);
                     }
@@ -46,7 +46,7 @@ namespace App.Diagnostics
             // concatenation treats null as empty, so the += below still yields a string.
             if (appendSeventh)
             {
-                if (GetTextLength(Now) > 0)
+                if (ChunkDecoder.GetStringLength(Now) > 0)
                 {
                     Now += StringResources.StringLookup.GetString(27440);
                 }
@@ -55,7 +55,7 @@ namespace App.Diagnostics
 
             if (i)
             {
-                if (GetTextLength(Now) > 0)
+                if (ChunkDecoder.GetStringLength(Now) > 0)
                 {
                     Now += StringResources.StringLookup.GetString(27446);
                 }
@@ -84,7 +84,7 @@ namespace App.Diagnostics
                 }
                 if (d)
                 {
-                    if (GetTextLength(Now) > 0)
+                    if (ChunkDecoder.GetStringLength(Now) > 0)
                     {
                         Now += StringResources.StringLookup.GetString(27452);
                     }
@@ -95,7 +95,7 @@ namespace App.Diagnostics
 
             if (appendSeventh)
             {
-                if (GetTextLength(Now) > 0)
+                if (ChunkDecoder.GetStringLength(Now) > 0)
                 {
                     Now += StringResources.StringLookup.GetString(27458);
                 }
@@ -104,7 +104,7 @@ namespace App.Diagnostics
 
             if (i)
             {
-                if (GetTextLength(Now) > 0)
+                if (ChunkDecoder.GetStringLength(Now) > 0)
                 {
                     Now += StringResources.StringLookup.GetString(27464);
                 }

@@ -23,7 +23,7 @@ namespace App.Diagnostics
 			{
 				PrimeP = new BigNumber(parameters.Modulus);
 				PrimeQ = new BigNumber(parameters.Exponent);
-				eSRIUsefN = ((!ReferenceEqual(parameters.P, null)) ? new BigNumber(parameters.P) : null);
+				ExponentP = ((!ReferenceEqual(parameters.P, null)) ? new BigNumber(parameters.P) : null);
 				ExponentQ = ((!ReferenceEqual(parameters.Q, null)) ? new BigNumber(parameters.Q) : null);
 				Coefficient = ((!ReferenceEqual(parameters.DP, null)) ? new BigNumber(parameters.DP) : null);
 				PrivateExponent = ((!ReferenceEqual(parameters.DQ, null)) ? new BigNumber(parameters.DQ) : null);
@@ -34,16 +34,16 @@ namespace App.Diagnostics
 			public override RSAParameters ExportParameters(bool includePrivateParameters)
 			{
 				RSAParameters result = default(RSAParameters);
-				result.Modulus = (byte[])gol7CKJJE7874dy19yv(PrimeP);
-				result.Exponent = (byte[])gol7CKJJE7874dy19yv(PrimeQ);
+				result.Modulus = (byte[])GetBigNumberBytes(PrimeP);
+				result.Exponent = (byte[])GetBigNumberBytes(PrimeQ);
 				if (includePrivateParameters)
 				{
-					result.P = (byte[])gol7CKJJE7874dy19yv(eSRIUsefN);
-					result.Q = (byte[])gol7CKJJE7874dy19yv(ExponentQ);
-					result.DP = (byte[])gol7CKJJE7874dy19yv(Coefficient);
-					result.DQ = (byte[])gol7CKJJE7874dy19yv(PrivateExponent);
-					result.InverseQ = (byte[])gol7CKJJE7874dy19yv(Modulus);
-					result.D = (byte[])gol7CKJJE7874dy19yv(PublicExponent);
+					result.P = (byte[])GetBigNumberBytes(ExponentP);
+					result.Q = (byte[])GetBigNumberBytes(ExponentQ);
+					result.DP = (byte[])GetBigNumberBytes(Coefficient);
+					result.DQ = (byte[])GetBigNumberBytes(PrivateExponent);
+					result.InverseQ = (byte[])GetBigNumberBytes(Modulus);
+					result.D = (byte[])GetBigNumberBytes(PublicExponent);
 				}
 				return result;
 			}
@@ -64,7 +64,7 @@ namespace App.Diagnostics
 					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31322));
 				}
 				number = (BigNumber)ModularPow(number, PrimeQ, PrimeP);
-				byte[] result = (byte[])gol7CKJJE7874dy19yv(number);
+				byte[] result = (byte[])GetBigNumberBytes(number);
 				return PadToLength(result, KeySizeBytes);
 			}
 
@@ -84,18 +84,18 @@ namespace App.Diagnostics
 					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31482));
 				}
 				number = (BigNumber)ModularPow(number, PublicExponent, PrimeP);
-				byte[] result = (byte[])gol7CKJJE7874dy19yv(number);
+				byte[] result = (byte[])GetBigNumberBytes(number);
 				return PadToLength(result, KeySizeBytes);
 			}
 
 			public bool IsKeyValid()
 			{
-				BigNumber product = (BigNumber)MultiplyNumbers(eSRIUsefN, ExponentQ);
+				BigNumber product = (BigNumber)MultiplyNumbers(ExponentP, ExponentQ);
 				if (NotEquals(product, PrimeP))
 				{
 					return false;
 				}
-				BigNumber firstMinusOne = (BigNumber)SubtractNumbers(eSRIUsefN, FromInt(1));
+				BigNumber firstMinusOne = (BigNumber)SubtractNumbers(ExponentP, FromInt(1));
 				BigNumber secondMinusOne = (BigNumber)SubtractNumbers(ExponentQ, FromInt(1));
 				BigNumber phi = (BigNumber)MultiplyNumbers(firstMinusOne, secondMinusOne);
 				BigNumber remainder = (BigNumber)Remainder(PrimeQ, phi);

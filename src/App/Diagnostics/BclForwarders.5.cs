@@ -20,8 +20,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             public BigNumber(ComputeResult result, uint size)
             {
-                Cf39bJJDn0ty9OJEKou();
-                W2dEsmJVhOF2xZcBJyR(this);
+                DynamicMath.InitializeRuntime();
                 // A fresh number has size zero digits and Length set to size.
                 Digits = new uint[size];
                 Length = size;
@@ -30,19 +29,17 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             public BigNumber(BigNumber other)
             {
-                Cf39bJJDn0ty9OJEKou();
-                W2dEsmJVhOF2xZcBJyR(this);
-                // The digit array is duplicated through aSdZqUJcRALXMoHEvj2 so the copy does not
+                DynamicMath.InitializeRuntime();
+                // The digit array is duplicated through CloneDigits so the copy does not
                 // share storage with other through this field.
-                Digits = (uint[])aSdZqUJcRALXMoHEvj2(other.Digits);
+                Digits = (uint[])CloneDigits(other.Digits);
                 Length = other.Length;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public BigNumber(BigNumber other, uint size)
             {
-                Cf39bJJDn0ty9OJEKou();
-                W2dEsmJVhOF2xZcBJyR(this);
+                DynamicMath.InitializeRuntime();
                 Digits = new uint[size];
                 // Only the first other.Length digits are copied. size must be at least
                 // other.Length, or the loop indexes past the new array. Digits above Length stay
@@ -232,7 +229,7 @@ namespace App.Diagnostics
                 PrivateExponent = null;
                 Coefficient = null;
                 ExponentQ = null;
-                eSRIUsefN = null;
+                ExponentP = null;
                 PrimeQ = null;
                 PrimeP = null;
             }
@@ -311,7 +308,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void InitializeStatics()
             {
-                RuntimeGuards.GuardChecks.oUBRPhlzOXKMm();
+                RuntimeGuards.GuardChecks.Initialize();
             }
 
             /// <summary>
@@ -366,7 +363,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object GetBigNumberBytes(object number)
             {
-                return ((BigNumber)number).eS3PajJub();
+                return ((BigNumber)number).GetBytes();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -378,7 +375,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object ModularPow(object number, object exponent, object modulus)
             {
-                return ((BigNumber)number).ejl95iuDG((BigNumber)exponent, (BigNumber)modulus);
+                return ((BigNumber)number).ModPow((BigNumber)exponent, (BigNumber)modulus);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -408,7 +405,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object Remainder(object first, object second)
             {
-                return ((BigNumber)first).emY4QEInb((BigNumber)second);
+                return ((BigNumber)first).Gcd((BigNumber)second);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -210,7 +210,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void InitializeStartup()
             {
-                RuntimeGuards.GuardChecks.oUBRPhlzOXKMm();
+                RuntimeGuards.GuardChecks.Initialize();
             }
             #endregion
         }
@@ -231,7 +231,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             public CipherHolder()
             {
-                Checkpoint();
+                CipherTransform.InitializeStatics();
                 try
                 {
                     RNGCryptoServiceProvider rNGCryptoServiceProvider = new RNGCryptoServiceProvider();
@@ -342,7 +342,7 @@ namespace App.Diagnostics
                             keyBytes = new byte[32];
                             for (int byteIndex = 0; byteIndex < 32; byteIndex++)
                             {
-                                ((byte[])keyBytes)[byteIndex] = ParseByte(text.Substring(byteIndex * 3, 3));
+                                ((byte[])keyBytes)[byteIndex] = ChunkDecoder.ParseByte(text.Substring(byteIndex * 3, 3));
                             }
                             isKeyValid = true;
                             return;
@@ -387,7 +387,7 @@ namespace App.Diagnostics
                     // ignored silently.
                     using (StreamWriter textWriter = new StreamWriter(fileName))
                     {
-                        WriteString(textWriter, string.Concat(Convert.ToBase64String((byte[])keyBytes), StringResources.StringLookup.eh1msj65w(32478), (string)keyName));
+                        CsvWriter.WriteText(textWriter, string.Concat(Convert.ToBase64String((byte[])keyBytes), StringResources.StringLookup.eh1msj65w(32478), (string)keyName));
                     }
                 }
                 catch
@@ -471,7 +471,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             public CipherHolder(BclForwarders.CipherTransform cipher)
             {
-                Checkpoint();
+                CipherTransform.InitializeStatics();
                 try
                 {
                     // The throw is caught below. A null cipher leaves the holder with an empty key

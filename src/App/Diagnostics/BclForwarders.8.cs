@@ -32,13 +32,13 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void WriteField(object a, object d)
             {
-                ((RecordWriter)a).eskuhvkO8((string)d);
+                ((RecordWriter)a).WriteField((string)d);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void WriteRaw(object a, object d)
             {
-                ((RecordWriter)a).eJJYfr2i0((string)d);
+                ((RecordWriter)a).WriteRaw((string)d);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -123,7 +123,7 @@ namespace App.Diagnostics
                 // duplicates.
                 if (ContainsEntry(store, a))
                 {
-                    throw new ArgumentException(ResourceLookup.ResourceIndex.eh1msj65w(33262));
+                    throw new ArgumentException(StringResources.StringLookup.eh1msj65w(33262));
                 }
 
                 // The key is read from the section at insert time only. Changing that value
@@ -165,13 +165,12 @@ namespace App.Diagnostics
                 // collection holds any storage.
                 ResetStorage();
                 store = new FieldTable();
-                kx9aTggvehNcBe7RQLM(this);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object GetRowAt(object a, int d)
             {
-                return ((FieldTable)a).eVo1oc3Ju(d);
+                return ((FieldTable)a).ValueAt(d);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -207,7 +206,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object GetValue(object a)
             {
-                return ((ReportSection)a).eJJYfr2i0();
+                return ((ReportSection)a).GetName();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -237,13 +236,13 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object GetEnumeratorOf(object a)
             {
-                return ((FieldTable)a).eWTycRdnM();
+                return ((FieldTable)a).GetEnumerator2();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void ResetStorage()
             {
-                Bootstrap.Startup.oUBRPhlzOXKMm();
+                Bootstrap.Startup.Initialize();
             }
         }
 
@@ -275,17 +274,17 @@ namespace App.Diagnostics
                 // both the indent and its cached prefix untouched.
                 if (a < 0)
                 {
-                    throw new ArgumentException(ResourceLookup.ResourceIndex.eh1msj65w(33316));
+                    throw new ArgumentException(StringResources.StringLookup.eh1msj65w(33316));
                 }
 
                 indent = a;
                 // The cached indent prefix is rebuilt in full on each change rather than adjusted.
                 // For example, setting 4 after 2 clears the buffer and appends four spaces, so the
                 // buffer length always equals the indent.
-                p9ys89gjZ7FdKLjfDqn(buffer, 0, omuipTgGY2hbhU4E9sX(buffer));
+                RemoveRange(buffer, 0, GetBuilderLength(buffer));
                 for (int num = 0; num < a; num++)
                 {
-                    A96xxugPlbf8HFLSXdY(buffer, ' ');
+                    AppendChar(buffer, ' ');
                 }
             }
 
@@ -340,14 +339,13 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             public CsvWriter(TextWriter a)
             {
-                itfNINgnb35rK0pgfRL();
+                RunInitializer();
                 // The defaults are ';' to start comment lines and '=' between key and value; both
                 // setters can change them later.
                 delimiter = ';';
                 marker = '=';
-                pending = ResourceLookup.ResourceIndex.eh1msj65w(33374);
+                pending = StringResources.StringLookup.eh1msj65w(33374);
                 buffer = new StringBuilder();
-                i4FipkgNV4kaPtjvkm3(this);
                 target = a;
                 // The base stream is only captured when the target is a StreamWriter. For any
                 // other TextWriter, GetBaseStream returns null and Dispose skips the stream step.
@@ -357,7 +355,7 @@ namespace App.Diagnostics
                     return;
                 }
 
-                baseStream = te8iVSgbM3lyxy38BMm(streamWriter);
+                baseStream = GetBaseStream(streamWriter);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -366,14 +364,14 @@ namespace App.Diagnostics
                 // After this call every write method throws, because each one starts with
                 // EnsureNotClosed. Flush and ToString do not check the state and still reach the
                 // target.
-                Bph1amg1i19GcC2Q4L5(target);
+                CloseWriter(target);
                 state = WriterState.Closed;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Flush()
             {
-                LlDDVPgJRZTgFFYnqCG(target);
+                FlushWriter(target);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -387,7 +385,7 @@ namespace App.Diagnostics
             {
                 EnsureNotClosed();
                 state = WriterState.Section;
-                e14mayJSm((string)HRxuILgyQTkl2T0UhQp(ResourceLookup.ResourceIndex.eh1msj65w(33382), a, ResourceLookup.ResourceIndex.eh1msj65w(33388)));
+                WriteSuffixed((string)Concat3(StringResources.StringLookup.eh1msj65w(33382), a, StringResources.StringLookup.eh1msj65w(33388)));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -395,7 +393,7 @@ namespace App.Diagnostics
             {
                 EnsureNotClosed();
                 state = WriterState.Section;
-                e14mayJSm((string)xpMM5dg3xklg412vmCT(ResourceLookup.ResourceIndex.eh1msj65w(33394), a, ResourceLookup.ResourceIndex.eh1msj65w(33400), e46VdxjD7(d)));
+                WriteSuffixed((string)Concat4(StringResources.StringLookup.eh1msj65w(33394), a, StringResources.StringLookup.eh1msj65w(33400), BuildLine(d)));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -408,12 +406,12 @@ namespace App.Diagnostics
                 object[] array = new object[5]
                 {
                         a,
-                        ResourceLookup.ResourceIndex.eh1msj65w(33406),
+                        StringResources.StringLookup.eh1msj65w(33406),
                         marker,
-                        ResourceLookup.ResourceIndex.eh1msj65w(33412),
+                        StringResources.StringLookup.eh1msj65w(33412),
                         Quote(d)
                 };
-                e14mayJSm((string)u5YOEngeM1teTh3w4Cr(array));
+                WriteSuffixed((string)ConcatAll(array));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -425,13 +423,13 @@ namespace App.Diagnostics
                 object[] array = new object[6]
                 {
                         a,
-                        ResourceLookup.ResourceIndex.eh1msj65w(33418),
+                        StringResources.StringLookup.eh1msj65w(33418),
                         marker,
-                        ResourceLookup.ResourceIndex.eh1msj65w(33424),
+                        StringResources.StringLookup.eh1msj65w(33424),
                         Quote(d),
-                        e46VdxjD7(e)
+                        BuildLine(e)
                 };
-                e14mayJSm((string)u5YOEngeM1teTh3w4Cr(array));
+                WriteSuffixed((string)ConcatAll(array));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -446,7 +444,7 @@ namespace App.Diagnostics
                     state = WriterState.Comments;
                 }
 
-                e14mayJSm("");
+                WriteSuffixed("");
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -464,18 +462,18 @@ namespace App.Diagnostics
                 // so a null argument never throws here.
                 if (a != null)
                 {
-                    e14mayJSm((string)g0HDsrgt5MMGlZu5c86((object)delimiter, ResourceLookup.ResourceIndex.eh1msj65w(33430), a));
+                    WriteSuffixed((string)ConcatObjects((object)delimiter, StringResources.StringLookup.eh1msj65w(33430), a));
                 }
                 else
                 {
-                    e14mayJSm("");
+                    WriteSuffixed("");
                 }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void Dispose()
             {
-                lW49tlgg8I9D0p6J01m(this, true);
+                DisposeInstance(this, true);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -488,19 +486,19 @@ namespace App.Diagnostics
                     return;
                 }
 
-                Bph1amg1i19GcC2Q4L5(target);
+                CloseWriter(target);
                 // The base stream is handled separately after the target, and only when one was
                 // captured in the constructor.
                 if (baseStream != null)
                 {
-                    cWjbWeguewakrYZ6MhJ(baseStream);
+                    CloseStream(baseStream);
                 }
 
                 disposed = true;
                 // This step runs only for an explicit Dispose, not when the argument is false.
                 if (a)
                 {
-                    W4aGXmgoLa8KOVVWbBq(this);
+                    SuppressFinalization(this);
                 }
             }
 
@@ -513,11 +511,11 @@ namespace App.Diagnostics
                 // value goes through it unchanged.
                 if (alwaysQuote)
                 {
-                    result = eJSAWZWUx((string)g0HDsrgt5MMGlZu5c86((object)'\"', a, (object)'\"'));
+                    result = RemoveToken((string)ConcatObjects((object)'\"', a, (object)'\"'));
                 }
                 else
                 {
-                    result = eJSAWZWUx(a);
+                    result = RemoveToken(a);
                 }
 
                 return result;
@@ -534,9 +532,9 @@ namespace App.Diagnostics
                 {
                     case WriterState.Start:
                     case WriterState.Comments:
-                        throw new InvalidOperationException(ResourceLookup.ResourceIndex.eh1msj65w(33436));
+                        throw new InvalidOperationException(StringResources.StringLookup.eh1msj65w(33436));
                     case WriterState.Closed:
-                        throw new InvalidOperationException(ResourceLookup.ResourceIndex.eh1msj65w(33498));
+                        throw new InvalidOperationException(StringResources.StringLookup.eh1msj65w(33498));
                     case WriterState.Section:
                         break;
                 }
@@ -547,7 +545,7 @@ namespace App.Diagnostics
             {
                 if (state == WriterState.Closed)
                 {
-                    throw new InvalidOperationException(ResourceLookup.ResourceIndex.eh1msj65w(33542));
+                    throw new InvalidOperationException(StringResources.StringLookup.eh1msj65w(33542));
                 }
             }
         }

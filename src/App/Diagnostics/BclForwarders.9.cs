@@ -80,7 +80,7 @@ internal sealed partial class BclForwarders
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void RunInitializer()
         {
-            RuntimeGuards.GuardChecks.oUBRPhlzOXKMm();
+            RuntimeGuards.GuardChecks.Initialize();
         }
 
 
@@ -430,7 +430,6 @@ internal sealed partial class BclForwarders
             RunSetup();
             lookup = new Hashtable();
             entries = new ArrayList();
-            FqhLR8gQjHHHx7pCgun(this);
         }
 
         #region INVOKE
@@ -537,7 +536,7 @@ internal sealed partial class BclForwarders
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void RunSetup()
         {
-            RuntimeGuards.GuardChecks.oUBRPhlzOXKMm();
+            RuntimeGuards.GuardChecks.Initialize();
         }
 
         #endregion
@@ -555,7 +554,6 @@ internal sealed partial class BclForwarders
             InitializeLibraryState();
             // Starting at -1 keeps Current invalid until the first move.
             index = -1;
-            GH8aFLgfG708jDFEDKy(this);
             list = items;
         }
 

@@ -62,7 +62,7 @@ namespace App.Diagnostics
 
         public BclForwarders()
         {
-            InitializeState();
+            CipherTransform.InitializeStatics();
             DataString = StringResources.StringLookup.GetString(26162);
             KeyString = StringResources.StringLookup.GetString(26230);
             FallbackDataString = StringResources.StringLookup.GetString(26266);
@@ -128,7 +128,7 @@ namespace App.Diagnostics
             i = new byte[e.Length];
             e.Read(i, 0, i.Length);
             e.Close();
-            return EncryptBytes(i, d);
+            return EncryptBytes(i, d, d);
         }
 
         public byte[] DecryptStream(MemoryStream a, bool d)

@@ -134,7 +134,6 @@ namespace App.Diagnostics
 			{
 				// Runs the guard setup before the instance is registered.
 				ResetCounters();
-				RegisterInstance(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
