@@ -210,7 +210,7 @@ namespace BeiAn.Tests
 
         private static BigInteger Big(BigNumber number)
         {
-            return new BigInteger(Enumerable.Reverse(number.GetBytes()).Concat(new byte[1]).ToArray());
+            return new BigInteger(Enumerable.Reverse((byte[])CipherTransform.GetBigNumberBytes(number)).Concat(new byte[1]).ToArray());
         }
 
         private static object Kernel(string name, params object[] args)
@@ -234,8 +234,9 @@ namespace BeiAn.Tests
             Assert.Equal(A - B, Big(a - b));
             Assert.Equal(A % B, Big(a % b));
             Assert.Equal((uint)(A % 65537), a % 65537u);
-            Assert.Equal(BigInteger.ModPow(A, B, M), Big(a.ModPow(b, m)));
-            Assert.Equal(BigInteger.GreatestCommonDivisor(A * 6, B * 4), Big(Num(A * 6).Gcd(Num(B * 4))));
+            Assert.Equal(BigInteger.ModPow(A, B, M), Big((BigNumber)CipherTransform.ModularPow(a, b, m)));
+            // emY4QEInb is the greatest common divisor, under the name its caller uses.
+            Assert.Equal(BigInteger.GreatestCommonDivisor(A * 6, B * 4), Big(Num(A * 6).emY4QEInb(Num(B * 4))));
             Assert.Equal(A << 45, Big(a << 45));
             Assert.Equal(A >> 37, Big(a >> 37));
             BigNumber[] division = (BigNumber[])Kernel("IndexArray", a, b);
@@ -360,9 +361,10 @@ namespace BeiAn.Tests
             {
                 sections.Add2(new ReportSection(name));
             }
-            Assert.Equal(names, sections.Cast<DictionaryEntry>().Select(entry => ((ReportSection)entry.Value).GetName()));
-            Assert.Equal("alpha", sections[1].GetName());
-            Assert.Equal("mid", sections["mid"].GetName());
+            // eJJYfr2i0 is a section's name, the key it is kept under.
+            Assert.Equal(names, sections.Cast<DictionaryEntry>().Select(entry => ((ReportSection)entry.Value).eJJYfr2i0()));
+            Assert.Equal("alpha", sections[1].eJJYfr2i0());
+            Assert.Equal("mid", sections["mid"].eJJYfr2i0());
             Assert.Throws<ArgumentException>(() => sections.Add2(new ReportSection("zeta")));
 
             ReportSection section = sections[0];

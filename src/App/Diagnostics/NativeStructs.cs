@@ -8,7 +8,8 @@ namespace App.Diagnostics
         /// <summary>
         /// The head of Windows' IP_ADAPTER_INFO, up to the hardware address: only this much of the
         /// first record is read. A buffer of this size holds no whole record, so GetAdaptersInfo
-        /// reports the size it needs and is asked again.
+        /// reports the size it needs and is asked again. eN8HCEcDE is the address's length and
+        /// eoiKHTrLT the address, under the names the reader uses.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
         internal struct AdapterInfoStruct
@@ -19,9 +20,9 @@ namespace App.Diagnostics
             public string AdapterName;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 132)]
             public string Description;
-            public uint AddressLength;
+            public uint eN8HCEcDE;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
-            public byte[] Address;
+            public byte[] eoiKHTrLT;
         }
 
         internal enum StoragePropertyId

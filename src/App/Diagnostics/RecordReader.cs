@@ -15,7 +15,7 @@ namespace App.Diagnostics {
 				token = TokenKind.Initial;
 				quoteEnabled = true;
 				recordSeparators = new char[1] { ';' };
-				fieldSeparators = new char[1] { '=' };
+				e3pRRafkO9 = new char[1] { '=' };
 				source = new StreamReader(path);
 			}
 
@@ -29,7 +29,7 @@ namespace App.Diagnostics {
 				token = TokenKind.Initial;
 				quoteEnabled = true;
 				recordSeparators = new char[1] { ';' };
-				fieldSeparators = new char[1] { '=' };
+				e3pRRafkO9 = new char[1] { '=' };
 				source = reader;
 			}
 
@@ -81,7 +81,7 @@ namespace App.Diagnostics {
 			}
 
 			public char[] GetFieldSeparators() {
-				var array = (char[])fieldSeparators;
+				var array = (char[])e3pRRafkO9;
 				var array2 = new char[array.Length];
 				Array.Copy(array, 0, array2, 0, array.Length);
 				return array2;
@@ -93,7 +93,7 @@ namespace App.Diagnostics {
 				if (separators.Length < 1) {
 					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(32990));
 				}
-				fieldSeparators = separators;
+				e3pRRafkO9 = separators;
 			}
 
 			protected virtual void Dispose(bool disposing) {
@@ -116,11 +116,11 @@ namespace App.Diagnostics {
 
 			private bool ReadField() {
 				bool result = true;
-				int next = Peek();
+				int next = eyfoEZwu0();
 				CommitField();
-				if (IsComment(next)) {
+				if (eccZPpE0H(next)) {
 					state = ReaderState.None;
-					Read();
+					ec4eXn0Ar();
 					ReadToLineEnd();
 					return result;
 				}
@@ -137,21 +137,21 @@ namespace App.Diagnostics {
 					case 13:
 						// Tabs, carriage returns and spaces at the start of a row are skipped by
 						// reading again from the next character.
-						SkipWhitespace();
+						eOnl1Cw7e();
 						ReadField();
 						break;
 					case 10:
-						Read();
+						ec4eXn0Ar();
 						break;
 					default:
 						ReadQuotedField();
 						break;
 					}
 				} else if (num == 32) {
-					SkipWhitespace();
+					eOnl1Cw7e();
 					ReadField();
 				} else if (num == 91) {
-					ReadSection();
+					eJSAWZWUx();
 				} else {
 					ReadQuotedField();
 				}
@@ -160,13 +160,13 @@ namespace App.Diagnostics {
 
 			private void ReadToLineEnd() {
 				int num = -1;
-				SkipWhitespace();
+				eOnl1Cw7e();
 				hasPending = true;
 				do {
-					num = Read();
+					num = ec4eXn0Ar();
 					((StringBuilder)lineBuilder).Append((char)num);
 				}
-				while (!IsEndOfLine(num));
+				while (!etowlLY5b(num));
 				AppendField((StringBuilder)lineBuilder);
 			}
 
@@ -182,18 +182,18 @@ namespace App.Diagnostics {
 				int num = -1;
 				state = ReaderState.Entry;
 				while (true) {
-					num = Peek();
-					if (IsFieldSeparator(num)) {
+					num = eyfoEZwu0();
+					if (eNfieGfit(num)) {
 						break;
 					}
-					if (IsEndOfLine(num)) {
-						throw new RecordParseException(this, string.Format(StringResources.StringLookup.eh1msj65w(33062), ((char[])fieldSeparators)[0]));
+					if (etowlLY5b(num)) {
+						throw new RecordParseException(this, string.Format(StringResources.StringLookup.eh1msj65w(33062), ((char[])e3pRRafkO9)[0]));
 					}
-					((StringBuilder)wordBuilder).Append((char)Read());
+					((StringBuilder)wordBuilder).Append((char)ec4eXn0Ar());
 				}
-				Read();
+				ec4eXn0Ar();
 				ReadQuotedText();
-				ReadEndOfEntry();
+				ecxQ9SjmY();
 				AppendField((StringBuilder)wordBuilder);
 			}
 
@@ -202,16 +202,16 @@ namespace App.Diagnostics {
 				bool flag = false;
 				int count = 0;
 				StringBuilder stringBuilder = null;
-				SkipWhitespace();
+				eOnl1Cw7e();
 				while (true) {
-					num = Peek();
+					num = eyfoEZwu0();
 					// Only characters for which ed60qrcR0 is false are counted, so count == 1
 					// means the quote is the first such character of the value.
-					if (!IsWhitespace(num)) {
+					if (!ed60qrcR0(num)) {
 						count++;
 					}
 					if (num == 34) {
-						Read();
+						ec4eXn0Ar();
 						// A quote opens the value only when it comes first; a later quote, or the
 						// one after an opening quote, ends the read.
 						if (flag || count != 1) {
@@ -222,7 +222,7 @@ namespace App.Diagnostics {
 					}
 					// Inside an opened quote, reaching the end of a line before the closing quote
 					// is reported as a malformed entry.
-					if (flag && IsEndOfLine(num)) {
+					if (flag && etowlLY5b(num)) {
 						throw new RecordParseException(this, StringResources.StringLookup.eh1msj65w(33134));
 					}
 					// A backslash followed on the same line only by characters for which ed60qrcR0
@@ -230,27 +230,27 @@ namespace App.Diagnostics {
 					// returns in between are dropped.
 					if (trimSpaces && num == 92) {
 						stringBuilder = new StringBuilder();
-						stringBuilder.Append((char)Read());
-						while (Peek() != 10 && IsWhitespace(Peek())) {
-							if (Peek() == 13) {
-								Read();
+						stringBuilder.Append((char)ec4eXn0Ar());
+						while (eyfoEZwu0() != 10 && ed60qrcR0(eyfoEZwu0())) {
+							if (eyfoEZwu0() == 13) {
+								ec4eXn0Ar();
 							} else {
-								stringBuilder.Append((char)Read());
+								stringBuilder.Append((char)ec4eXn0Ar());
 							}
 						}
-						if (Peek() == 10) {
-							Read();
+						if (eyfoEZwu0() == 10) {
+							ec4eXn0Ar();
 							continue;
 						}
 						((StringBuilder)fieldBuilder).Append(stringBuilder.ToString());
 					}
-					if (quoteEnabled && IsComment(num)) {
+					if (quoteEnabled && eccZPpE0H(num)) {
 						break;
 					}
-					if (IsEndOfLine(num)) {
+					if (etowlLY5b(num)) {
 						break;
 					}
-					((StringBuilder)fieldBuilder).Append((char)Read());
+					((StringBuilder)fieldBuilder).Append((char)ec4eXn0Ar());
 				}
 				// A quoted value is returned untrimmed, so spaces inside the quotes are kept.
 				if (flag) {

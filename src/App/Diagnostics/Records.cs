@@ -50,8 +50,9 @@ namespace App.Diagnostics
             private bool quoteEnabled;
             private bool trimSpaces;
             private bool isDisposed;
+            // The characters that start a comment, and those between a key and its value.
             private object recordSeparators;
-            private object fieldSeparators;
+            private object e3pRRafkO9;
 
             /// <summary>
             /// The last row: its kind, the section name or key, the value, and its comment
@@ -63,42 +64,44 @@ namespace App.Diagnostics
             internal object lineBuilder;
             internal bool hasPending;
 
-            private int Peek()
+            // The character steps keep the names the reader's code calls them by: peek, read, end of
+            // line, whitespace, comment start, key separator, and skipping whitespace.
+            private int eyfoEZwu0()
             {
                 return ((TextReader)source).Peek();
             }
 
-            private int Read()
+            private int ec4eXn0Ar()
             {
                 return ((TextReader)source).Read();
             }
 
             // The end of input ends a line too.
-            private static bool IsEndOfLine(int c)
+            private static bool etowlLY5b(int c)
             {
                 return c == '\n' || c == -1;
             }
 
-            private static bool IsWhitespace(int c)
+            private static bool ed60qrcR0(int c)
             {
                 return c == ' ' || c == '\t' || c == '\r';
             }
 
-            private bool IsComment(int c)
+            private bool eccZPpE0H(int c)
             {
                 return Array.IndexOf((char[])recordSeparators, (char)c) >= 0;
             }
 
-            private bool IsFieldSeparator(int c)
+            private bool eNfieGfit(int c)
             {
-                return Array.IndexOf((char[])fieldSeparators, (char)c) >= 0;
+                return Array.IndexOf((char[])e3pRRafkO9, (char)c) >= 0;
             }
 
-            private void SkipWhitespace()
+            private void eOnl1Cw7e()
             {
-                while (IsWhitespace(Peek()))
+                while (ed60qrcR0(eyfoEZwu0()))
                 {
-                    Read();
+                    ec4eXn0Ar();
                 }
             }
 
@@ -106,42 +109,43 @@ namespace App.Diagnostics
             /// At '[': the section name runs to ']' or to the end of the line, and the rest of the
             /// line may hold a comment.
             /// </summary>
-            private void ReadSection()
+            private void eJSAWZWUx()
             {
                 state = ReaderState.Section;
-                Read();
-                while (!IsEndOfLine(Peek()) && Peek() != ']')
+                ec4eXn0Ar();
+                while (!etowlLY5b(eyfoEZwu0()) && eyfoEZwu0() != ']')
                 {
-                    ((StringBuilder)wordBuilder).Append((char)Read());
+                    ((StringBuilder)wordBuilder).Append((char)ec4eXn0Ar());
                 }
-                if (Peek() == ']')
+                if (eyfoEZwu0() == ']')
                 {
-                    Read();
+                    ec4eXn0Ar();
                 }
                 AppendField((StringBuilder)wordBuilder);
-                ReadEndOfEntry();
+                ecxQ9SjmY();
             }
 
             /// <summary>
             /// After a section name or a value: an optional comment, then the end of the line.
             /// </summary>
-            private void ReadEndOfEntry()
+            private void ecxQ9SjmY()
             {
-                SkipWhitespace();
-                if (IsComment(Peek()))
+                eOnl1Cw7e();
+                if (eccZPpE0H(eyfoEZwu0()))
                 {
-                    Read();
+                    ec4eXn0Ar();
                     ReadToLineEnd();
                     return;
                 }
-                while (!IsEndOfLine(Read()))
+                while (!etowlLY5b(ec4eXn0Ar()))
                 {
                 }
             }
         }
 
         /// <summary>
-        /// Writes to a text writer: a field as a line of its own, raw text as it is.
+        /// Writes to a text writer: a field (eskuhvkO8) as a line of its own, raw text (eJJYfr2i0)
+        /// as it is.
         /// </summary>
         internal class RecordWriter
         {
@@ -152,12 +156,12 @@ namespace App.Diagnostics
                 this.target = target;
             }
 
-            public void WriteField(string text)
+            public void eskuhvkO8(string text)
             {
                 target.WriteLine(text);
             }
 
-            public void WriteRaw(string text)
+            public void eJJYfr2i0(string text)
             {
                 target.Write(text);
             }
@@ -176,7 +180,8 @@ namespace App.Diagnostics
                 this.name = name;
             }
 
-            public string GetName()
+            // The section's name.
+            public string eJJYfr2i0()
             {
                 return (string)name;
             }
