@@ -7,8 +7,9 @@ namespace App.Diagnostics
     internal sealed partial class BclForwarders
     {
         // The machine values that the labels and digests are built from. The first, sixth and
-        // seventh are the three WMI values, the fifth the machine name; the others are read once
-        // and kept, like the WMI values.
+        // seventh are the three WMI values and the fifth the machine name (GetTextValue); the
+        // eighth, ninth and tenth (the adapter's hardware address, the disk serial and the
+        // processor count) are read once and kept, like the WMI values.
         internal static object GetFirstSetting()
         {
             return GetFirstValue();
