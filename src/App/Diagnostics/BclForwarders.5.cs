@@ -20,8 +20,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             public BigNumber(ComputeResult result, uint size)
             {
-                Cf39bJJDn0ty9OJEKou();
-                W2dEsmJVhOF2xZcBJyR(this);
+                DynamicMath.InitializeRuntime();
                 // A fresh number has size zero digits and Length set to size.
                 Digits = new uint[size];
                 Length = size;
@@ -30,8 +29,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             public BigNumber(BigNumber other)
             {
-                Cf39bJJDn0ty9OJEKou();
-                W2dEsmJVhOF2xZcBJyR(this);
+                DynamicMath.InitializeRuntime();
                 // The digit array is duplicated through aSdZqUJcRALXMoHEvj2 so the copy does not
                 // share storage with other through this field.
                 Digits = (uint[])aSdZqUJcRALXMoHEvj2(other.Digits);
@@ -41,8 +39,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             public BigNumber(BigNumber other, uint size)
             {
-                Cf39bJJDn0ty9OJEKou();
-                W2dEsmJVhOF2xZcBJyR(this);
+                DynamicMath.InitializeRuntime();
                 Digits = new uint[size];
                 // Only the first other.Length digits are copied. size must be at least
                 // other.Length, or the loop indexes past the new array. Digits above Length stay
@@ -232,7 +229,7 @@ namespace App.Diagnostics
                 PrivateExponent = null;
                 Coefficient = null;
                 ExponentQ = null;
-                eSRIUsefN = null;
+                ExponentP = null;
                 PrimeQ = null;
                 PrimeP = null;
             }
@@ -311,7 +308,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void InitializeStatics()
             {
-                RuntimeGuards.GuardChecks.oUBRPhlzOXKMm();
+                RuntimeGuards.GuardChecks.Initialize();
             }
 
             /// <summary>

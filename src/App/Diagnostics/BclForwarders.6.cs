@@ -221,7 +221,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void InitializeRuntime()
             {
-                RuntimeGuards.GuardChecks.oUBRPhlzOXKMm();
+                RuntimeGuards.GuardChecks.Initialize();
             }
         }
 
@@ -358,7 +358,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void InitializeNativeHelper()
             {
-                RuntimeGuards.GuardChecks.oUBRPhlzOXKMm();
+                RuntimeGuards.GuardChecks.Initialize();
             }
         }
 

@@ -134,7 +134,6 @@ namespace App.Diagnostics
 			{
 				// Runs the guard setup before the instance is registered.
 				ResetCounters();
-				RegisterInstance(this);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -358,9 +357,9 @@ namespace App.Diagnostics
 
 			private const int ModeExtended = 2;
 
-			private static object DigestPrefixLong;
+			private static object DigestPrefixLong = new byte[18] { 0x30, 0x20, 0x30, 0x0C, 0x06, 0x08, 0x2A, 0x86, 0x48, 0x86, 0xF7, 0x0D, 0x02, 0x00, 0x05, 0x00, 0x04, 0x10 };
 
-			private static object DigestPrefixShort;
+			private static object DigestPrefixShort = new byte[15] { 0x30, 0x21, 0x30, 0x09, 0x06, 0x05, 0x2B, 0x0E, 0x03, 0x02, 0x1A, 0x05, 0x00, 0x04, 0x14 };
 
 			/// <summary>
 			/// Key size in bytes, not bits.
