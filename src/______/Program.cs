@@ -10,6 +10,7 @@ namespace 备案批量查询
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Licensing.LicenseManager.RunStartupChecks();
             Application.Run(new FormMain());
         }
     }
