@@ -284,6 +284,13 @@ namespace BeiAn.Tests
         }
 
         [Fact]
+        public void ShippedSourcesReadTheSameUnderAChineseCodePage()
+        {
+            string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BeiAnApi.ini"), Encoding.GetEncoding(936));
+            Assert.Equal("SiteName=站长之家", lines[Array.IndexOf(lines, "[1]") + 1]);
+        }
+
+        [Fact]
         public void SourcesMenuReloadsListsNamesAndTakesDigitsOnly()
         {
             WriteSources(("源一", 0), ("源二", 0), ("源三", 0));
@@ -441,7 +448,6 @@ namespace BeiAn.Tests
             Call(login, "BTN_Login_Click");
             Assert.Equal("s1028", Get<Label>(login, "LB_State").Text);
             Get<TextBox>(login, "TB_PassWord").Text = "pass";
-            Answer(DialogResult.OK);
             Call(login, "BTN_Login_Click");
             Assert.Equal("s1218", Get<Label>(login, "LB_State").Text);
             Assert.True(Get<Button>(login, "BTN_Login").Enabled);

@@ -88,11 +88,11 @@ namespace 备案批量查询
 				{
 					LB_State.Text = StringResources.StringLookup.eh1msj65w(1218) + result;
 				}
-				if (result.Substring(0, 4) == StringResources.StringLookup.eh1msj65w(1238))
+				else if (result.Substring(0, 4) == StringResources.StringLookup.eh1msj65w(1238))
 				{
 					LB_State.Text = result.Substring(4, result.Length - 4);
 				}
-				if (result.Substring(0, 4) == StringResources.StringLookup.eh1msj65w(1250))
+				else if (result.Substring(0, 4) == StringResources.StringLookup.eh1msj65w(1250))
 				{
 					if (result.ToLower().IndexOf(stock.MD5(adminpwd).ToLower()) > 0)
 					{
