@@ -171,6 +171,10 @@ namespace BeiAn.Tests
         {
             RSAParameters key = Framework.ExportParameters(true);
             Assert.True(Cipher(key).IsKeyValid());
+            RSAParameters wrongD = key;
+            wrongD.D = (byte[])key.D.Clone();
+            wrongD.D[wrongD.D.Length - 1] ^= 2;
+            Assert.False(Cipher(wrongD).IsKeyValid());
             key.P = (byte[])key.P.Clone();
             key.P[key.P.Length - 1] ^= 2;
             Assert.False(Cipher(key).IsKeyValid());
@@ -235,8 +239,6 @@ namespace BeiAn.Tests
             Assert.Equal(A % B, Big(a % b));
             Assert.Equal((uint)(A % 65537), a % 65537u);
             Assert.Equal(BigInteger.ModPow(A, B, M), Big((BigNumber)CipherTransform.ModularPow(a, b, m)));
-            // emY4QEInb is the greatest common divisor, under the name its caller uses.
-            Assert.Equal(BigInteger.GreatestCommonDivisor(A * 6, B * 4), Big(Num(A * 6).emY4QEInb(Num(B * 4))));
             Assert.Equal(A << 45, Big(a << 45));
             Assert.Equal(A >> 37, Big(a >> 37));
             BigNumber[] division = (BigNumber[])Kernel("IndexArray", a, b);
@@ -320,6 +322,11 @@ namespace BeiAn.Tests
             }
             Assert.False(reader.ReadRow());
 
+            // Spaces after the last row are no row of their own.
+            RecordReader trailing = new RecordReader(new StringReader("[s]\n  "));
+            Assert.True(trailing.ReadRow());
+            Assert.False(trailing.ReadRow());
+
             RecordReader bad = new RecordReader(new StringReader("[s]\nno separator\n"));
             Assert.True(bad.ReadRow());
             Assert.Throws<RecordParseException>(() => bad.ReadRow());
@@ -388,9 +395,10 @@ namespace BeiAn.Tests
             byte[] data = Encoding.ASCII.GetBytes("file contents to encrypt");
             string path = Path.GetTempFileName();
             File.WriteAllBytes(path, data);
-            // The hidden placeholders are no AES keys, so the cipher refuses them.
-            Assert.Equal(new byte[1], forwarders.ReadAndDecryptFile(path, false));
-            Assert.Equal(new byte[1], forwarders.ReadAndDecryptFile(path, true));
+            // The hidden placeholders are no AES keys, so the cipher refuses them, and the caller
+            // is told.
+            Assert.ThrowsAny<Exception>(() => forwarders.ReadAndDecryptFile(path, false));
+            Assert.ThrowsAny<Exception>(() => forwarders.ReadAndDecryptFile(path, true));
 
             byte[] key = Enumerable.Range(1, 16).Select(n => (byte)n).ToArray();
             byte[] encrypted = forwarders.DecryptFileWithKey(path, key);

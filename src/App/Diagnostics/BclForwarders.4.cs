@@ -98,7 +98,7 @@ namespace App.Diagnostics
 				BigNumber firstMinusOne = (BigNumber)SubtractNumbers(ExponentP, FromInt(1));
 				BigNumber secondMinusOne = (BigNumber)SubtractNumbers(ExponentQ, FromInt(1));
 				BigNumber phi = (BigNumber)MultiplyNumbers(firstMinusOne, secondMinusOne);
-				BigNumber remainder = (BigNumber)Remainder(PrimeQ, phi);
+				BigNumber remainder = (BigNumber)Remainder(MultiplyNumbers(PrimeQ, PublicExponent), phi);
 				if (NotEqualsUInt(remainder, 1u))
 				{
 					return false;
@@ -124,6 +124,7 @@ namespace App.Diagnostics
 				byte[] padding = new byte[paddingLength];
 				RNGCryptoServiceProvider random = new RNGCryptoServiceProvider();
 				FillRandomBytes(random, padding);
+				random.Dispose();
 				for (int index = 0; index < paddingLength; index++)
 				{
 					if (padding[index] == 0)

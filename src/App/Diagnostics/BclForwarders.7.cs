@@ -237,6 +237,7 @@ namespace App.Diagnostics
                     RNGCryptoServiceProvider rNGCryptoServiceProvider = new RNGCryptoServiceProvider();
                     keyBytes = new byte[32];
                     rNGCryptoServiceProvider.GetBytes((byte[])keyBytes);
+                    rNGCryptoServiceProvider.Dispose();
                     cachedCipher = new BclForwarders.CipherTransform();
                     isKeyValid = false;
                 }
@@ -279,10 +280,11 @@ namespace App.Diagnostics
                         {
                             string line = textReader.ReadLine();
                             // The text form is "base64 key|cipher state". A line without '|'
-                            // throws, and the outer catch leaves whatever fields were already set.
+                            // throws before any field is replaced, and the outer catch keeps them.
                             string[] strArray = line.Split('|');
-                            keyBytes = Convert.FromBase64String(strArray[0]);
+                            byte[] loadedKeyBytes = Convert.FromBase64String(strArray[0]);
                             keyName = strArray[1];
+                            keyBytes = loadedKeyBytes;
                             cachedCipher = new BclForwarders.CipherTransform();
                             LoadFromXml(GetCipher(), keyName);
                             // If the stored state differs in length from a public-only export,
@@ -319,6 +321,7 @@ namespace App.Diagnostics
                             RNGCryptoServiceProvider rNGCryptoServiceProvider = new RNGCryptoServiceProvider();
                             keyBytes = new byte[32];
                             rNGCryptoServiceProvider.GetBytes((byte[])keyBytes);
+                            rNGCryptoServiceProvider.Dispose();
                             cachedCipher = new BclForwarders.CipherTransform();
                             isKeyValid = false;
                             return;
@@ -368,6 +371,7 @@ namespace App.Diagnostics
                         RNGCryptoServiceProvider rNGCryptoServiceProvider = new RNGCryptoServiceProvider();
                         keyBytes = new byte[32];
                         rNGCryptoServiceProvider.GetBytes((byte[])keyBytes);
+                        rNGCryptoServiceProvider.Dispose();
                         cachedCipher = new BclForwarders.CipherTransform();
                         LoadFromXml(GetCipher(), keyName);
                         isKeyValid = false;

@@ -121,7 +121,7 @@ namespace App.Diagnostics
                 // Sections are keyed by the value taken from the section itself. A second section
                 // with the same key is rejected before the insert, so the table never holds
                 // duplicates.
-                if (ContainsEntry(store, a))
+                if (ContainsEntry(store, GetValue(a)))
                 {
                     throw new ArgumentException(StringResources.StringLookup.eh1msj65w(33262));
                 }

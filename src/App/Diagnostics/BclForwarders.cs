@@ -349,9 +349,8 @@ namespace App.Diagnostics
             }
             catch
             {
-
+                throw;
             }
-            return new byte[1];
         }
     }
 }

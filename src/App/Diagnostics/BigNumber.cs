@@ -81,11 +81,11 @@ namespace App.Diagnostics
             }
 
             /// <summary>
-            /// Greatest common divisor.
+            /// Remainder of this divided by other.
             /// </summary>
             public BigNumber emY4QEInb(BigNumber other)
             {
-                return FromBigInteger(BigInteger.GreatestCommonDivisor(ToBigInteger(), other.ToBigInteger()));
+                return this % other;
             }
 
             /// <summary>

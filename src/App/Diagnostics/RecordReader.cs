@@ -138,7 +138,7 @@ namespace App.Diagnostics {
 						// Tabs, carriage returns and spaces at the start of a row are skipped by
 						// reading again from the next character.
 						eOnl1Cw7e();
-						ReadField();
+						result = ReadField();
 						break;
 					case 10:
 						ec4eXn0Ar();
@@ -149,7 +149,7 @@ namespace App.Diagnostics {
 					}
 				} else if (num == 32) {
 					eOnl1Cw7e();
-					ReadField();
+					result = ReadField();
 				} else if (num == 91) {
 					eJSAWZWUx();
 				} else {
@@ -243,6 +243,7 @@ namespace App.Diagnostics {
 							continue;
 						}
 						((StringBuilder)fieldBuilder).Append(stringBuilder.ToString());
+						continue;
 					}
 					if (quoteEnabled && eccZPpE0H(num)) {
 						break;
