@@ -270,6 +270,14 @@ namespace BeiAn.Tests
             WaitIdle("BGBeiAn");
             Assert.StartsWith("检查备案失败", Cell(2, 8));
             Assert.Equal("", Cell(0, 8));
+
+            // The stop kept row 2; with rows 1 and 2 deleted, a new start begins at the first row.
+            List.Items[1].Selected = true;
+            Answer(DialogResult.OK);
+            Call(form, "删除选定ToolStripMenuItem_Click");
+            Call(form, "BTN_ScanBeiAn_Click");
+            WaitIdle("BGBeiAn");
+            Assert.StartsWith("检查备案失败", Cell(0, 8));
         }
 
         [Fact]
@@ -338,6 +346,20 @@ namespace BeiAn.Tests
             Assert.Equal(new[] { "s12628", "s12628" }, new[] { Cell(1, 9), Cell(2, 9) });
             Assert.Equal(-1, form.iCurDomainPosReg);
             Assert.Equal("执行注册信息检查", Get<Button>(form, "BTN_CheckReg").Text);
+
+            // Stopped at row 1 again, then rows 1 and 2 deleted: the next start begins at the first row.
+            Get<ToolStripComboBox>(form, "TSM_iRegTimeCycle").SelectedIndex = 1;
+            Call(form, "BTN_CheckReg_Click");
+            PumpUntil(() => form.iCurDomainPosReg == 1);
+            Call(form, "BTN_CheckReg_Click");
+            WaitIdle("BGReg");
+            List.Items[1].Selected = List.Items[2].Selected = true;
+            Answer(DialogResult.OK);
+            Call(form, "删除选定ToolStripMenuItem_Click");
+            Get<ToolStripComboBox>(form, "TSM_iRegTimeCycle").SelectedIndex = 0;
+            Call(form, "BTN_CheckReg_Click");
+            WaitIdle("BGReg");
+            Assert.Equal(-1, form.iCurDomainPosReg);
         }
 
         [Fact]

@@ -24,21 +24,20 @@ namespace 备案批量查询
 				return StringResources.StringLookup.eh1msj65w(12628);
 			}
 			// Markers are tested in this order and the first match wins, so reordering changes the
-			// result for pages holding more than one marker. A match at index 0 counts as absent
-			// because the test is "> 0".
-			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12636)) > 0)
+			// result for pages holding more than one marker.
+			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12636)) >= 0)
 			{
 				return StringResources.StringLookup.eh1msj65w(12650);
 			}
-			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12660)) > 0)
+			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12660)) >= 0)
 			{
 				return StringResources.StringLookup.eh1msj65w(12674);
 			}
-			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12684)) > 0)
+			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12684)) >= 0)
 			{
 				return StringResources.StringLookup.eh1msj65w(12696);
 			}
-			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12706)) > 0)
+			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12706)) >= 0)
 			{
 				return StringResources.StringLookup.eh1msj65w(12718);
 			}

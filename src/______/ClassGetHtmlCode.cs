@@ -42,7 +42,7 @@ namespace 备案批量查询
 			}
 			url = url.Replace(StringLookup.eh1msj65w(3458), "");
 			url = url.Replace(StringLookup.eh1msj65w(3464), "");
-			WebClient webClient;
+			WebClient webClient = null;
 			string result;
 			try
 			{
@@ -81,7 +81,7 @@ namespace 备案批量查询
 				{
 				}
 				// An unknown charset name makes GetEncoding throw, which the outer catch turns
-				// into an empty result.
+				// into an empty result after releasing the client.
 				if (charSet != null && charSet != "" && Encoding.GetEncoding(charSet) != Encoding.Default)
 				{
 					text = Encoding.GetEncoding(charSet).GetString(bytes);
@@ -98,6 +98,7 @@ namespace 备案批量查询
 			}
 			catch
 			{
+				webClient?.Dispose();
 				result = "";
 			}
 			return result;
@@ -105,6 +106,7 @@ namespace 备案批量查询
 
 		public string PostContent(string url, string charSet)
 		{
+			HttpWebResponse httpWebResponse = null;
 			string result;
 			try
 			{
@@ -136,9 +138,10 @@ namespace 备案批量查询
 				Stream requestStream = obj.GetRequestStream();
 				requestStream.Write(bytes, 0, bytes.Length);
 				requestStream.Close();
-				HttpWebResponse httpWebResponse = (HttpWebResponse)obj.GetResponse();
+				httpWebResponse = (HttpWebResponse)obj.GetResponse();
 				if (httpWebResponse.StatusCode != HttpStatusCode.OK)
 				{
+					httpWebResponse.Close();
 					result = "";
 				}
 				else
@@ -156,6 +159,7 @@ namespace 备案批量查询
 			catch (Exception ex)
 			{
 				// Failures here return the exception's message text rather than an empty string.
+				httpWebResponse?.Close();
 				string message = ex.Message;
 				result = message;
 			}
@@ -169,9 +173,9 @@ namespace 备案批量查询
 			int num = 0;
 			while (num < bytes.Length)
 			{
-				// Each byte becomes a prefixed lowercase hex value without a leading zero: 0xE4
-				// gives "e4", 0x0A gives "a".
-				stringBuilder.Append(StringLookup.eh1msj65w(4566) + Convert.ToString(bytes[num], 16));
+				// Each byte becomes a prefixed two-digit lowercase hex value: 0xE4 gives "e4", 0x0A
+				// gives "0a".
+				stringBuilder.Append(StringLookup.eh1msj65w(4566) + bytes[num].ToString("x2"));
 				num++;
 			}
 			string result = stringBuilder.ToString();

@@ -123,7 +123,7 @@ namespace 备案批量查询
                 // domain never stalls the list.
                 LV_TaskList.Invoke(ChangeDomainPosReg);
 
-                if (iRegTimeCycle > 0)
+                if (iRegTimeCycle > 0 && iCurDomainPosReg >= 0)
                 {
                     LV_TaskList.Invoke(Set_BeiAnInfoSub, iCurDomainPosReg, 9, "检查域名注册信息进度 " + iRegTimeCycle.ToString() + " 秒后重新开始");
                     Thread.Sleep(iRegTimeCycle * 1000);
@@ -190,9 +190,9 @@ namespace 备案批量查询
 
             if (BGReg.IsBusy == false)
             {
-                // A non-negative position is kept, so a new run resumes where the last one
-                // stopped. Only a finished list restarts from the first row.
-                if (iCurDomainPosReg < 0)
+                // A position still in the list is kept, so a new run resumes where the last one
+                // stopped. A finished list, or one cut short since, restarts from the first row.
+                if (iCurDomainPosReg < 0 || iCurDomainPosReg >= LV_TaskList.Items.Count)
                 {
                     iCurDomainPosReg = 0;
                 }

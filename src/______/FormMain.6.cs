@@ -338,8 +338,9 @@ namespace 备案批量查询
         }
 
         /// <summary>
-        /// Starts the worker from its kept position (a finished list restarts from the first row),
-        /// or asks a running one to stop; the button stays disabled until it has stopped.
+        /// Starts the worker from its kept position (a finished list, or one cut short since, restarts
+        /// from the first row), or asks a running one to stop; the button stays disabled until it
+        /// has stopped.
         /// </summary>
         private void StartOrStopCheck(BackgroundWorker bgWorker, Button btnCheck, ref int iPos, ref string sDomain, ref bool bStopFlag, string sStopText, string sRunText)
         {
@@ -350,7 +351,7 @@ namespace 备案批量查询
             }
             if (bgWorker.IsBusy == false)
             {
-                if (iPos < 0)
+                if (iPos < 0 || iPos >= LV_TaskList.Items.Count)
                     iPos = 0;
                 bStopFlag = false;
                 sDomain = LV_TaskList.Items[iPos].SubItems[1].Text;

@@ -56,6 +56,7 @@ namespace 备案批量查询
                 {
                     // The domain is passed as a positional OleDb parameter; OleDb matches "?" by
                     // order, so the "@FootPrintDomain" name is only a label.
+                    Command.Dispose();
                     Command = new OleDbCommand("delete from FootPrintTable where FootPrintDomain = ?", FormMain.Conn);
                     Command.Parameters.AddWithValue("@FootPrintDomain", szDomainName);
                     Command.ExecuteScalar();
@@ -192,9 +193,10 @@ namespace 备案批量查询
                     MessageBox.Show("备案查询初始化失败！", "错误：", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
-                // A negative position is reset to 0 so the start reads a real row; the position is
-                // otherwise kept, letting a later start resume where the last one stopped.
-                if (this.iCurDomainPos < 0)
+                // A negative position, or one past rows since deleted, is reset to 0 so the start
+                // reads a real row; the position is otherwise kept, letting a later start resume
+                // where the last one stopped.
+                if (this.iCurDomainPos < 0 || this.iCurDomainPos >= this.LV_TaskList.Items.Count)
                     this.iCurDomainPos = 0;
                 this.bStopFlagBeiAn = false;
                 this.iCurDomain = this.LV_TaskList.Items[this.iCurDomainPos].SubItems[1].Text;
