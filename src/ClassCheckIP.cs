@@ -13,8 +13,8 @@ namespace 备案批量查询
         public static string CheckIP(object sDomain)
         {
             string text;
-            sDomain = ((string)sDomain).Replace(StringResources.StringLookup.eh1msj65w(25460), "");
-            sDomain = ((string)sDomain).Replace(StringResources.StringLookup.eh1msj65w(25466), "");
+            sDomain = ((string)sDomain).Replace(StringResources.StringLookup.GetString(25460), "");
+            sDomain = ((string)sDomain).Replace(StringResources.StringLookup.GetString(25466), "");
             text = "";
             try
             {
@@ -32,14 +32,14 @@ namespace 备案批量查询
             try
             {
                 // Runs even when the first lookup failed, so both parts are always present.
-                IPHostEntry hostEntry = Dns.GetHostEntry(StringResources.StringLookup.eh1msj65w(25472) + sDomain);
+                IPHostEntry hostEntry = Dns.GetHostEntry(StringResources.StringLookup.GetString(25472) + sDomain);
                 IPAddress[] array2 = hostEntry.AddressList;
-                text = text + StringResources.StringLookup.eh1msj65w(25484) + array2[0].ToString();
+                text = text + StringResources.StringLookup.GetString(25484) + array2[0].ToString();
             }
             catch (Exception ex)
             {
                 string message = ex.Message;
-                text = text + StringResources.StringLookup.eh1msj65w(25494) + message;
+                text = text + StringResources.StringLookup.GetString(25494) + message;
             }
             return text;
         }

@@ -9,39 +9,39 @@ namespace 备案批量查询
 		public static string CheckReg(object sDomain)
 		{
 			ClassGetHtmlCode classGetHtmlCode = new ClassGetHtmlCode();
-			classGetHtmlCode.sUserAgent = StringResources.StringLookup.eh1msj65w(12230);
-			string text = (string)ClassCheckReg.FetchHtml(classGetHtmlCode, ClassCheckReg.ConcatStrings(StringResources.StringLookup.eh1msj65w(12372), sDomain), StringResources.StringLookup.eh1msj65w(12484));
+			classGetHtmlCode.sUserAgent = StringResources.StringLookup.GetString(12230);
+			string text = (string)ClassCheckReg.FetchHtml(classGetHtmlCode, ClassCheckReg.ConcatStrings(StringResources.StringLookup.GetString(12372), sDomain), StringResources.StringLookup.GetString(12484));
 			// Only an empty or whitespace-only page from the first source triggers the second
 			// source. Any non-empty text, even an error page, is classified as it stands.
 			if (ClassCheckReg.AreStringsEqual(ClassCheckReg.TrimText(text), ""))
 			{
-				text = (string)ClassCheckReg.FetchHtml(classGetHtmlCode, ClassCheckReg.ConcatStrings(StringResources.StringLookup.eh1msj65w(12500), sDomain), StringResources.StringLookup.eh1msj65w(12612));
+				text = (string)ClassCheckReg.FetchHtml(classGetHtmlCode, ClassCheckReg.ConcatStrings(StringResources.StringLookup.GetString(12500), sDomain), StringResources.StringLookup.GetString(12612));
 			}
 			// Both sources empty yields its own outcome, distinct from the no-marker fallback at
 			// the end.
 			if (ClassCheckReg.AreStringsEqual(ClassCheckReg.TrimText(text), ""))
 			{
-				return StringResources.StringLookup.eh1msj65w(12628);
+				return StringResources.StringLookup.GetString(12628);
 			}
 			// Markers are tested in this order and the first match wins, so reordering changes the
 			// result for pages holding more than one marker.
-			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12636)) >= 0)
+			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.GetString(12636)) >= 0)
 			{
-				return StringResources.StringLookup.eh1msj65w(12650);
+				return StringResources.StringLookup.GetString(12650);
 			}
-			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12660)) >= 0)
+			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.GetString(12660)) >= 0)
 			{
-				return StringResources.StringLookup.eh1msj65w(12674);
+				return StringResources.StringLookup.GetString(12674);
 			}
-			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12684)) >= 0)
+			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.GetString(12684)) >= 0)
 			{
-				return StringResources.StringLookup.eh1msj65w(12696);
+				return StringResources.StringLookup.GetString(12696);
 			}
-			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.eh1msj65w(12706)) >= 0)
+			if (ClassCheckReg.IndexOfText(text, StringResources.StringLookup.GetString(12706)) >= 0)
 			{
-				return StringResources.StringLookup.eh1msj65w(12718);
+				return StringResources.StringLookup.GetString(12718);
 			}
-			return StringResources.StringLookup.eh1msj65w(12728);
+			return StringResources.StringLookup.GetString(12728);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -36,12 +36,12 @@ namespace 备案批量查询
 
 		public string GetHtml(string url, string charSet)
 		{
-			if (url.ToLower().IndexOf(StringLookup.eh1msj65w(3422)) < 0)
+			if (url.ToLower().IndexOf(StringLookup.GetString(3422)) < 0)
 			{
-				url = StringLookup.eh1msj65w(3440) + url;
+				url = StringLookup.GetString(3440) + url;
 			}
-			url = url.Replace(StringLookup.eh1msj65w(3458), "");
-			url = url.Replace(StringLookup.eh1msj65w(3464), "");
+			url = url.Replace(StringLookup.GetString(3458), "");
+			url = url.Replace(StringLookup.GetString(3464), "");
 			WebClient webClient = null;
 			string result;
 			try
@@ -49,18 +49,18 @@ namespace 备案批量查询
 				webClient = new WebClient();
 				if (sPostCookies.ToString() != "")
 				{
-					webClient.Headers.Add(StringLookup.eh1msj65w(3470), (string)sPostCookies);
+					webClient.Headers.Add(StringLookup.GetString(3470), (string)sPostCookies);
 				}
 				if (((string)sUserAgent).Trim() == "")
 				{
-					webClient.Headers.Add(StringLookup.eh1msj65w(3486), StringLookup.eh1msj65w(3510));
+					webClient.Headers.Add(StringLookup.GetString(3486), StringLookup.GetString(3510));
 				}
 				else
 				{
-					webClient.Headers.Add(StringLookup.eh1msj65w(3620), (string)sUserAgent);
+					webClient.Headers.Add(StringLookup.GetString(3620), (string)sUserAgent);
 				}
-				webClient.Headers.Add(StringLookup.eh1msj65w(3644), StringLookup.eh1msj65w(3660));
-				webClient.Headers.Add(StringLookup.eh1msj65w(3738), (string)sReferer);
+				webClient.Headers.Add(StringLookup.GetString(3644), StringLookup.GetString(3660));
+				webClient.Headers.Add(StringLookup.GetString(3738), (string)sReferer);
 				webClient.Credentials = CredentialCache.DefaultCredentials;
 				byte[] bytes = webClient.DownloadData(url);
 				// Decoding with the system default first lets the charset pattern be read from the
@@ -70,7 +70,7 @@ namespace 备案批量查询
 				{
 					if (charSet == null || charSet == "")
 					{
-						Match match = Regex.Match(text, StringLookup.eh1msj65w(3756), RegexOptions.IgnoreCase | RegexOptions.Multiline);
+						Match match = Regex.Match(text, StringLookup.GetString(3756), RegexOptions.IgnoreCase | RegexOptions.Multiline);
 						// Group 2 holds the declared charset name; with no match it is empty and
 						// the default decoding stays.
 						string value = match.Groups[2].Value;
@@ -114,23 +114,23 @@ namespace 备案批量查询
 				// characters.
 				byte[] bytes = Encoding.GetEncoding(charSet).GetBytes((string)sPostString);
 				HttpWebRequest obj = (HttpWebRequest)WebRequest.Create(url);
-				obj.ContentType = StringLookup.eh1msj65w(3816) + charSet;
-				obj.Accept = StringLookup.eh1msj65w(3904);
-				obj.Headers[StringLookup.eh1msj65w(4378)] = StringLookup.eh1msj65w(4412);
-				obj.Headers[StringLookup.eh1msj65w(4426)] = (string)sPostCookies;
+				obj.ContentType = StringLookup.GetString(3816) + charSet;
+				obj.Accept = StringLookup.GetString(3904);
+				obj.Headers[StringLookup.GetString(4378)] = StringLookup.GetString(4412);
+				obj.Headers[StringLookup.GetString(4426)] = (string)sPostCookies;
 				if ((string)sUserAgent != "")
 				{
 					obj.UserAgent = (string)sUserAgent;
 				}
 				else
 				{
-					obj.UserAgent = StringLookup.eh1msj65w(4442);
+					obj.UserAgent = StringLookup.GetString(4442);
 				}
 				if ((string)sReferer != "")
 				{
 					obj.Referer = (string)sReferer;
 				}
-				obj.Method = StringLookup.eh1msj65w(4554);
+				obj.Method = StringLookup.GetString(4554);
 				obj.KeepAlive = true;
 				obj.AllowAutoRedirect = true;
 				// ContentLength must be set before GetRequestStream opens the body stream.
@@ -175,7 +175,7 @@ namespace 备案批量查询
 			{
 				// Each byte becomes a prefixed two-digit lowercase hex value: 0xE4 gives "e4", 0x0A
 				// gives "0a".
-				stringBuilder.Append(StringLookup.eh1msj65w(4566) + bytes[num].ToString("x2"));
+				stringBuilder.Append(StringLookup.GetString(4566) + bytes[num].ToString("x2"));
 				num++;
 			}
 			string result = stringBuilder.ToString();
@@ -189,7 +189,7 @@ namespace 备案批量查询
 		{
 			sPostString = "";
 			sReferer = "";
-			sUserAgent = StringLookup.eh1msj65w(4572);
+			sUserAgent = StringLookup.GetString(4572);
 			sPostCookies = "";
 		}
 	}

@@ -51,22 +51,22 @@ namespace 备案批量查询
 
 		private void CheckLogin(string adminname, string adminpwd)
 		{
-			LB_State.Text = StringResources.StringLookup.eh1msj65w(952);
+			LB_State.Text = StringResources.StringLookup.GetString(952);
 			Application.DoEvents();
 			stockClass stock = new stockClass();
 			if (adminname == "" || adminpwd == "")
 			{
-				LB_State.Text = StringResources.StringLookup.eh1msj65w(976);
+				LB_State.Text = StringResources.StringLookup.GetString(976);
 				return;
 			}
 			if (stock.validate(adminname))
 			{
-				LB_State.Text = StringResources.StringLookup.eh1msj65w(1002);
+				LB_State.Text = StringResources.StringLookup.GetString(1002);
 				return;
 			}
 			if (stock.validate(adminpwd))
 			{
-				LB_State.Text = StringResources.StringLookup.eh1msj65w(1028);
+				LB_State.Text = StringResources.StringLookup.GetString(1028);
 				return;
 			}
 			BTN_Login.Enabled = false;
@@ -76,42 +76,42 @@ namespace 备案批量查询
 				ClassGetHtmlCode htmlCode = new ClassGetHtmlCode();
 				string url = string.Concat(new string[]
 				{
-					StringResources.StringLookup.eh1msj65w(1054),
+					StringResources.StringLookup.GetString(1054),
 					adminname.Trim(),
-					StringResources.StringLookup.eh1msj65w(1154),
+					StringResources.StringLookup.GetString(1154),
 					adminpwd,
-					StringResources.StringLookup.eh1msj65w(1176),
+					StringResources.StringLookup.GetString(1176),
 					DateTime.Now.ToShortTimeString()
 				});
-				result = htmlCode.GetHtmlCode(url, StringResources.StringLookup.eh1msj65w(1202));
+				result = htmlCode.GetHtmlCode(url, StringResources.StringLookup.GetString(1202));
 				if (result.Length < 4)
 				{
-					LB_State.Text = StringResources.StringLookup.eh1msj65w(1218) + result;
+					LB_State.Text = StringResources.StringLookup.GetString(1218) + result;
 				}
-				else if (result.Substring(0, 4) == StringResources.StringLookup.eh1msj65w(1238))
+				else if (result.Substring(0, 4) == StringResources.StringLookup.GetString(1238))
 				{
 					LB_State.Text = result.Substring(4, result.Length - 4);
 				}
-				else if (result.Substring(0, 4) == StringResources.StringLookup.eh1msj65w(1250))
+				else if (result.Substring(0, 4) == StringResources.StringLookup.GetString(1250))
 				{
 					if (result.ToLower().IndexOf(stock.MD5(adminpwd).ToLower()) > 0)
 					{
 						SaveIni();
-						LB_State.Text = StringResources.StringLookup.eh1msj65w(1262);
+						LB_State.Text = StringResources.StringLookup.GetString(1262);
 						Application.DoEvents();
 						FormMain.FM.sUserName = adminname;
 						try
 						{
 							string info = string.Concat(
-								StringResources.StringLookup.eh1msj65w(1294),
+								StringResources.StringLookup.GetString(1294),
 								adminname,
-								StringResources.StringLookup.eh1msj65w(1302),
+								StringResources.StringLookup.GetString(1302),
 								result.Substring(
-									result.ToUpper().IndexOf(StringResources.StringLookup.eh1msj65w(1308)) + 8,
-									result.Length - result.ToUpper().IndexOf(StringResources.StringLookup.eh1msj65w(1328)) - 8));
+									result.ToUpper().IndexOf(StringResources.StringLookup.GetString(1308)) + 8,
+									result.Length - result.ToUpper().IndexOf(StringResources.StringLookup.GetString(1328)) - 8));
 							FormMain.FM.TS_LoginInfo.Text = info;
 							FormMain.FM.AddLogInvok(info);
-							FormMain.FM.TrayIcon.ShowBalloonTip(5, StringResources.StringLookup.eh1msj65w(1348), info, ToolTipIcon.Info);
+							FormMain.FM.TrayIcon.ShowBalloonTip(5, StringResources.StringLookup.GetString(1348), info, ToolTipIcon.Info);
 						}
 						catch
 						{
@@ -122,7 +122,7 @@ namespace 备案批量查询
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(StringResources.StringLookup.eh1msj65w(1378) + ex.Message, StringResources.StringLookup.eh1msj65w(1408), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(StringResources.StringLookup.GetString(1378) + ex.Message, StringResources.StringLookup.GetString(1408), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			BTN_Login.Enabled = true;
 		}
@@ -140,11 +140,11 @@ namespace 备案批量查询
 		{
 			try
 			{
-				Ini ini = new Ini(Directory.GetCurrentDirectory() + StringResources.StringLookup.eh1msj65w(1424));
-				TB_UserName.Text = ini.ReadValue(StringResources.StringLookup.eh1msj65w(1450), StringResources.StringLookup.eh1msj65w(1468));
-				TB_PassWord.Text = ini.ReadValue(StringResources.StringLookup.eh1msj65w(1494), StringResources.StringLookup.eh1msj65w(1512));
-				CB_Rember.Checked = Convert.ToBoolean(Convert.ToInt32(ini.ReadValue(StringResources.StringLookup.eh1msj65w(1538), StringResources.StringLookup.eh1msj65w(1556))));
-				CB_AutoLogin.Checked = Convert.ToBoolean(Convert.ToInt32(ini.ReadValue(StringResources.StringLookup.eh1msj65w(1578), StringResources.StringLookup.eh1msj65w(1596))));
+				Ini ini = new Ini(Directory.GetCurrentDirectory() + StringResources.StringLookup.GetString(1424));
+				TB_UserName.Text = ini.ReadValue(StringResources.StringLookup.GetString(1450), StringResources.StringLookup.GetString(1468));
+				TB_PassWord.Text = ini.ReadValue(StringResources.StringLookup.GetString(1494), StringResources.StringLookup.GetString(1512));
+				CB_Rember.Checked = Convert.ToBoolean(Convert.ToInt32(ini.ReadValue(StringResources.StringLookup.GetString(1538), StringResources.StringLookup.GetString(1556))));
+				CB_AutoLogin.Checked = Convert.ToBoolean(Convert.ToInt32(ini.ReadValue(StringResources.StringLookup.GetString(1578), StringResources.StringLookup.GetString(1596))));
 			}
 			catch
 			{
@@ -154,11 +154,11 @@ namespace 备案批量查询
 
 		public void SaveIni()
 		{
-			Ini ini = new Ini(Directory.GetCurrentDirectory() + StringResources.StringLookup.eh1msj65w(1624));
-			ini.Writue(StringResources.StringLookup.eh1msj65w(1650), StringResources.StringLookup.eh1msj65w(1668), TB_UserName.Text);
-			ini.Writue(StringResources.StringLookup.eh1msj65w(1694), StringResources.StringLookup.eh1msj65w(1712), TB_PassWord.Text);
-			ini.Writue(StringResources.StringLookup.eh1msj65w(1738), StringResources.StringLookup.eh1msj65w(1756), Convert.ToInt32(CB_Rember.Checked).ToString());
-			ini.Writue(StringResources.StringLookup.eh1msj65w(1778), StringResources.StringLookup.eh1msj65w(1796), Convert.ToInt32(CB_AutoLogin.Checked).ToString());
+			Ini ini = new Ini(Directory.GetCurrentDirectory() + StringResources.StringLookup.GetString(1624));
+			ini.Writue(StringResources.StringLookup.GetString(1650), StringResources.StringLookup.GetString(1668), TB_UserName.Text);
+			ini.Writue(StringResources.StringLookup.GetString(1694), StringResources.StringLookup.GetString(1712), TB_PassWord.Text);
+			ini.Writue(StringResources.StringLookup.GetString(1738), StringResources.StringLookup.GetString(1756), Convert.ToInt32(CB_Rember.Checked).ToString());
+			ini.Writue(StringResources.StringLookup.GetString(1778), StringResources.StringLookup.GetString(1796), Convert.ToInt32(CB_AutoLogin.Checked).ToString());
 		}
 
 		private void BTN_Exit_Click(object sender, EventArgs e)
@@ -244,7 +244,7 @@ namespace 备案批量查询
 
 		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			Process.Start(StringResources.StringLookup.eh1msj65w(1824));
+			Process.Start(StringResources.StringLookup.GetString(1824));
 		}
 
 		protected override void Dispose(bool disposing)
@@ -275,43 +275,43 @@ namespace 备案批量查询
 			((ISupportInitialize)PB_Banner).BeginInit();
 			SuspendLayout();
 			BTN_Exit.Location = new Point(172, 43);
-			BTN_Exit.Name = StringResources.StringLookup.eh1msj65w(1898);
+			BTN_Exit.Name = StringResources.StringLookup.GetString(1898);
 			BTN_Exit.Size = new Size(53, 23);
 			BTN_Exit.TabIndex = 7;
-			BTN_Exit.Text = StringResources.StringLookup.eh1msj65w(1918);
+			BTN_Exit.Text = StringResources.StringLookup.GetString(1918);
 			BTN_Exit.UseVisualStyleBackColor = true;
 			BTN_Exit.Click += new EventHandler(BTN_Exit_Click);
 			CB_AutoLogin.AutoSize = true;
 			CB_AutoLogin.Location = new Point(147, 69);
-			CB_AutoLogin.Name = StringResources.StringLookup.eh1msj65w(1926);
+			CB_AutoLogin.Name = StringResources.StringLookup.GetString(1926);
 			CB_AutoLogin.Size = new Size(72, 16);
 			CB_AutoLogin.TabIndex = 5;
-			CB_AutoLogin.Text = StringResources.StringLookup.eh1msj65w(1954);
+			CB_AutoLogin.Text = StringResources.StringLookup.GetString(1954);
 			CB_AutoLogin.UseVisualStyleBackColor = true;
 			CB_AutoLogin.CheckedChanged += new EventHandler(CB_AutoLogin_CheckedChanged);
 			BTN_Login.Location = new Point(172, 11);
-			BTN_Login.Name = StringResources.StringLookup.eh1msj65w(1966);
+			BTN_Login.Name = StringResources.StringLookup.GetString(1966);
 			BTN_Login.Size = new Size(53, 23);
 			BTN_Login.TabIndex = 6;
-			BTN_Login.Text = StringResources.StringLookup.eh1msj65w(1988);
+			BTN_Login.Text = StringResources.StringLookup.GetString(1988);
 			BTN_Login.UseVisualStyleBackColor = true;
 			BTN_Login.Click += new EventHandler(BTN_Login_Click);
-			LB_State.Font = new Font(StringResources.StringLookup.eh1msj65w(1996), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
+			LB_State.Font = new Font(StringResources.StringLookup.GetString(1996), 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)134);
 			LB_State.ForeColor = Color.Red;
 			LB_State.Location = new Point(6, 153);
-			LB_State.Name = StringResources.StringLookup.eh1msj65w(2004);
+			LB_State.Name = StringResources.StringLookup.GetString(2004);
 			LB_State.Size = new Size(228, 33);
 			LB_State.TabIndex = 10;
-			LB_State.Text = StringResources.StringLookup.eh1msj65w(2024);
+			LB_State.Text = StringResources.StringLookup.GetString(2024);
 			CB_Rember.AutoSize = true;
 			CB_Rember.Location = new Point(72, 70);
-			CB_Rember.Name = StringResources.StringLookup.eh1msj65w(2048);
+			CB_Rember.Name = StringResources.StringLookup.GetString(2048);
 			CB_Rember.Size = new Size(72, 16);
 			CB_Rember.TabIndex = 4;
-			CB_Rember.Text = StringResources.StringLookup.eh1msj65w(2070);
+			CB_Rember.Text = StringResources.StringLookup.GetString(2070);
 			CB_Rember.UseVisualStyleBackColor = true;
 			TB_PassWord.Location = new Point(51, 45);
-			TB_PassWord.Name = StringResources.StringLookup.eh1msj65w(2082);
+			TB_PassWord.Name = StringResources.StringLookup.GetString(2082);
 			TB_PassWord.PasswordChar = '*';
 			TB_PassWord.Size = new Size(115, 21);
 			TB_PassWord.TabIndex = 2;
@@ -327,39 +327,39 @@ namespace 备案批量查询
 			groupBox1.Controls.Add(label2);
 			groupBox1.Controls.Add(label1);
 			groupBox1.Location = new Point(2, 60);
-			groupBox1.Name = StringResources.StringLookup.eh1msj65w(2108);
+			groupBox1.Name = StringResources.StringLookup.GetString(2108);
 			groupBox1.Size = new Size(231, 90);
 			groupBox1.TabIndex = 9;
 			groupBox1.TabStop = false;
-			groupBox1.Text = StringResources.StringLookup.eh1msj65w(2130);
+			groupBox1.Text = StringResources.StringLookup.GetString(2130);
 			linkLabel1.AutoSize = true;
 			linkLabel1.Location = new Point(3, 71);
-			linkLabel1.Name = StringResources.StringLookup.eh1msj65w(2142);
+			linkLabel1.Name = StringResources.StringLookup.GetString(2142);
 			linkLabel1.Size = new Size(53, 12);
 			linkLabel1.TabIndex = 8;
 			linkLabel1.TabStop = true;
-			linkLabel1.Text = StringResources.StringLookup.eh1msj65w(2166);
+			linkLabel1.Text = StringResources.StringLookup.GetString(2166);
 			linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel1_LinkClicked);
 			TB_UserName.Location = new Point(51, 14);
-			TB_UserName.Name = StringResources.StringLookup.eh1msj65w(2178);
+			TB_UserName.Name = StringResources.StringLookup.GetString(2178);
 			TB_UserName.Size = new Size(115, 21);
 			TB_UserName.TabIndex = 1;
 			TB_UserName.KeyPress += new KeyPressEventHandler(TB_UserName_KeyPress);
 			label2.AutoSize = true;
 			label2.Location = new Point(3, 48);
-			label2.Name = StringResources.StringLookup.eh1msj65w(2204);
+			label2.Name = StringResources.StringLookup.GetString(2204);
 			label2.Size = new Size(53, 12);
 			label2.TabIndex = 1;
-			label2.Text = StringResources.StringLookup.eh1msj65w(2220);
+			label2.Text = StringResources.StringLookup.GetString(2220);
 			label1.AutoSize = true;
 			label1.Location = new Point(3, 16);
-			label1.Name = StringResources.StringLookup.eh1msj65w(2232);
+			label1.Name = StringResources.StringLookup.GetString(2232);
 			label1.Size = new Size(53, 12);
 			label1.TabIndex = 0;
-			label1.Text = StringResources.StringLookup.eh1msj65w(2248);
-			PB_Banner.Image = (Image)resources.GetObject(StringResources.StringLookup.eh1msj65w(2260));
+			label1.Text = StringResources.StringLookup.GetString(2248);
+			PB_Banner.Image = (Image)resources.GetObject(StringResources.StringLookup.GetString(2260));
 			PB_Banner.Location = new Point(0, 1);
-			PB_Banner.Name = StringResources.StringLookup.eh1msj65w(2294);
+			PB_Banner.Name = StringResources.StringLookup.GetString(2294);
 			PB_Banner.Size = new Size(234, 53);
 			PB_Banner.TabIndex = 11;
 			PB_Banner.TabStop = false;
@@ -373,10 +373,10 @@ namespace 备案批量查询
 			Controls.Add(LB_State);
 			Controls.Add(groupBox1);
 			FormBorderStyle = FormBorderStyle.None;
-			Icon = (Icon)resources.GetObject(StringResources.StringLookup.eh1msj65w(2316));
-			Name = StringResources.StringLookup.eh1msj65w(2340);
+			Icon = (Icon)resources.GetObject(StringResources.StringLookup.GetString(2316));
+			Name = StringResources.StringLookup.GetString(2340);
 			StartPosition = FormStartPosition.CenterScreen;
-			Text = StringResources.StringLookup.eh1msj65w(2362);
+			Text = StringResources.StringLookup.GetString(2362);
 			Load += new EventHandler(FormLogin_Load);
 			FormClosing += new FormClosingEventHandler(FormLogin_FormClosing);
 			MouseUp += new MouseEventHandler(PB_Banner_MouseUp);

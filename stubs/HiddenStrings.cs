@@ -9,22 +9,12 @@ namespace StringResources
             return "s" + id;
         }
 
-        internal static string eh1msj65w(int id)
-        {
-            return GetString(id);
-        }
-
         internal static bool IsFlagSet(int id)
         {
             return false;
         }
 
         internal static bool IsDisabled(int id)
-        {
-            return false;
-        }
-
-        internal static bool e9hbgLJxU(int id)
         {
             return false;
         }

@@ -52,16 +52,16 @@ namespace App.Diagnostics
 			{
 				if (data.Length != KeySizeBytes)
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31224));
+					throw new ArgumentException(StringResources.StringLookup.GetString(31224));
 				}
 				if (ReferenceEqual(PrimeP, null))
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31296));
+					throw new ArgumentException(StringResources.StringLookup.GetString(31296));
 				}
 				BigNumber number = new BigNumber(data);
 				if (IsGreaterOrEqual(number, PrimeP))
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31322));
+					throw new ArgumentException(StringResources.StringLookup.GetString(31322));
 				}
 				number = (BigNumber)ModularPow(number, PrimeQ, PrimeP);
 				byte[] result = (byte[])GetBigNumberBytes(number);
@@ -72,16 +72,16 @@ namespace App.Diagnostics
 			{
 				if (data.Length != KeySizeBytes)
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31368));
+					throw new ArgumentException(StringResources.StringLookup.GetString(31368));
 				}
 				if (ReferenceEqual(PublicExponent, null))
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31440));
+					throw new ArgumentException(StringResources.StringLookup.GetString(31440));
 				}
 				BigNumber number = new BigNumber(data);
 				if (IsGreaterOrEqual(number, PrimeP))
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31482));
+					throw new ArgumentException(StringResources.StringLookup.GetString(31482));
 				}
 				number = (BigNumber)ModularPow(number, PublicExponent, PrimeP);
 				byte[] result = (byte[])GetBigNumberBytes(number);
@@ -110,13 +110,13 @@ namespace App.Diagnostics
 			{
 				if (useOaep)
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31528));
+					throw new ArgumentException(StringResources.StringLookup.GetString(31528));
 				}
 				int dataLength = data.Length;
 				int paddingLength = KeySizeBytes - 3 - dataLength;
 				if (paddingLength < 8)
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31598));
+					throw new ArgumentException(StringResources.StringLookup.GetString(31598));
 				}
 				byte[] block = new byte[KeySizeBytes];
 				block[0] = 0;
@@ -146,12 +146,12 @@ namespace App.Diagnostics
 			{
 				if (useOaep)
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31630));
+					throw new ArgumentException(StringResources.StringLookup.GetString(31630));
 				}
 				byte[] decrypted = ApplyPrivateKey(data);
 				if (decrypted[0] != 0 || decrypted[1] != 2)
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31700));
+					throw new ArgumentException(StringResources.StringLookup.GetString(31700));
 				}
 				int length = decrypted.Length;
 				int index = 2;
@@ -161,7 +161,7 @@ namespace App.Diagnostics
 				}
 				if (index >= length - 1)
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31750));
+					throw new ArgumentException(StringResources.StringLookup.GetString(31750));
 				}
 				index++;
 				int resultLength = length - index;
@@ -184,21 +184,21 @@ namespace App.Diagnostics
 				case PaddingScheme.Md5:
 					if (dataLength != 16)
 					{
-						throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31862));
+						throw new ArgumentException(StringResources.StringLookup.GetString(31862));
 					}
 					paddingLength = KeySizeBytes - 3 - 34;
 					break;
 				case PaddingScheme.Sha1:
 					if (dataLength != 20)
 					{
-						throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31930));
+						throw new ArgumentException(StringResources.StringLookup.GetString(31930));
 					}
 					paddingLength = KeySizeBytes - 3 - 35;
 					break;
 				}
 				if (paddingLength < 8)
 				{
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(32000));
+					throw new ArgumentException(StringResources.StringLookup.GetString(32000));
 				}
 				byte[] block = new byte[KeySizeBytes];
 				block[0] = 0;
@@ -242,15 +242,15 @@ namespace App.Diagnostics
 
 			public PaddingScheme ResolvePaddingScheme(string name)
 			{
-				if (CompareStrings(name, MapNameToOid(StringResources.StringLookup.eh1msj65w(31784)), true) == 0)
+				if (CompareStrings(name, MapNameToOid(StringResources.StringLookup.GetString(31784)), true) == 0)
 				{
 					return PaddingScheme.Md5;
 				}
-				if (CompareStrings(name, MapNameToOid(StringResources.StringLookup.eh1msj65w(31794)), true) == 0)
+				if (CompareStrings(name, MapNameToOid(StringResources.StringLookup.GetString(31794)), true) == 0)
 				{
 					return PaddingScheme.Sha1;
 				}
-				throw new ArgumentException(StringResources.StringLookup.eh1msj65w(31806));
+				throw new ArgumentException(StringResources.StringLookup.GetString(31806));
 			}
 		}
 	}

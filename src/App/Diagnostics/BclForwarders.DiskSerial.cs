@@ -32,7 +32,7 @@ namespace App.Diagnostics
                     // Index 16 is never tried, so at most 16 drives are opened.
                     while (nIndex < max_HD)
                     {
-                        string HD_Num = (string)ConcatStrings(StringResources.StringLookup.eh1msj65w(32394), nIndex.ToString());
+                        string HD_Num = (string)ConcatStrings(StringResources.StringLookup.GetString(32394), nIndex.ToString());
                         IntPtr MainHd;
                         if (GetPlatform(GetOsVersion()) == PlatformID.Win32NT)
                         {
@@ -45,7 +45,7 @@ namespace App.Diagnostics
                         {
                             // On non-NT platforms the same fixed path is opened on every pass,
                             // with a different share mode and disposition.
-                            MainHd = CreateFile(StringResources.StringLookup.eh1msj65w(32432), 0, 0, IntPtr.Zero, 1, 0, IntPtr.Zero);
+                            MainHd = CreateFile(StringResources.StringLookup.GetString(32432), 0, 0, IntPtr.Zero, 1, 0, IntPtr.Zero);
                         }
                         // -1 is the invalid-handle value. A drive that fails to open is skipped,
                         // and the loop moves on to the next index.
@@ -102,7 +102,7 @@ namespace App.Diagnostics
                 catch
                 {
                 }
-                return StringResources.StringLookup.eh1msj65w(32460);
+                return StringResources.StringLookup.GetString(32460);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -251,7 +251,7 @@ namespace App.Diagnostics
             {
                 // When this lookup flag is set, loading is skipped and the current key is left
                 // unchanged.
-                if (StringResources.StringLookup.e9hbgLJxU(416))
+                if (StringResources.StringLookup.IsFlagSet(416))
                 {
                     return;
                 }
@@ -305,7 +305,7 @@ namespace App.Diagnostics
             internal void InitializeFromText(string text)
             {
                 // As in LoadFromFile, this lookup flag turns the import into a no-op.
-                if (StringResources.StringLookup.e9hbgLJxU(420))
+                if (StringResources.StringLookup.IsFlagSet(420))
                 {
                     return;
                 }
@@ -391,7 +391,7 @@ namespace App.Diagnostics
                     // ignored silently.
                     using (StreamWriter textWriter = new StreamWriter(fileName))
                     {
-                        CsvWriter.WriteText(textWriter, string.Concat(Convert.ToBase64String((byte[])keyBytes), StringResources.StringLookup.eh1msj65w(32478), (string)keyName));
+                        CsvWriter.WriteText(textWriter, string.Concat(Convert.ToBase64String((byte[])keyBytes), StringResources.StringLookup.GetString(32478), (string)keyName));
                     }
                 }
                 catch
@@ -402,7 +402,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override string ToString()
             {
-                return string.Concat(Convert.ToBase64String((byte[])keyBytes), StringResources.StringLookup.eh1msj65w(32484), (string)keyName);
+                return string.Concat(Convert.ToBase64String((byte[])keyBytes), StringResources.StringLookup.GetString(32484), (string)keyName);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -412,7 +412,7 @@ namespace App.Diagnostics
                 {
                     // Unlike ToString, this exports the cipher's current public state instead of
                     // the stored keyName.
-                    return string.Concat(Convert.ToBase64String((byte[])keyBytes), StringResources.StringLookup.eh1msj65w(32490), (string)ExportToXml(GetCipher(), false));
+                    return string.Concat(Convert.ToBase64String((byte[])keyBytes), StringResources.StringLookup.GetString(32490), (string)ExportToXml(GetCipher(), false));
                 }
                 catch
                 {
@@ -482,7 +482,7 @@ namespace App.Diagnostics
                     // and no cipher, rather than failing construction.
                     if (cipher == null)
                     {
-                        throw new ArgumentNullException(StringResources.StringLookup.eh1msj65w(32496));
+                        throw new ArgumentNullException(StringResources.StringLookup.GetString(32496));
                     }
                     SetCipher(cipher);
                     isKeyValid = false;

@@ -103,7 +103,7 @@ namespace App.Diagnostics
                 // gcd. Only a gcd of 1 gives an inverse.
                 if (IsNotEqual(remainders[0], 1u))
                 {
-                    throw new ArithmeticException(StringResources.StringLookup.eh1msj65w(32360));
+                    throw new ArithmeticException(StringResources.StringLookup.GetString(32360));
                 }
                 // The last coefficient step is applied once more because the loop stops before
                 // computing it.
@@ -268,7 +268,7 @@ namespace App.Diagnostics
                         // size, so only the meaningful address bytes are appended.
                         for (int index = 0; index < info.eN8HCEcDE; index++)
                         {
-                            text = (string)ConcatStrings(text, info.eoiKHTrLT[index].ToString(StringResources.StringLookup.eh1msj65w(32386)));
+                            text = (string)ConcatStrings(text, info.eoiKHTrLT[index].ToString(StringResources.StringLookup.GetString(32386)));
                         }
                         FreeNative(buffer);
                     }

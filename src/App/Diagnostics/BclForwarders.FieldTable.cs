@@ -25,9 +25,9 @@ internal sealed partial class BclForwarders
             // The line is built as lookup string, delimiter, lookup string, then the text, in that
             // fixed order.
             var parts = new object[4];
-            parts[0] = StringResources.StringLookup.eh1msj65w(33586);
+            parts[0] = StringResources.StringLookup.GetString(33586);
             parts[1] = delimiter;
-            parts[2] = StringResources.StringLookup.eh1msj65w(33592);
+            parts[2] = StringResources.StringLookup.GetString(33592);
             parts[3] = text;
             return (string)ConcatAll(parts);
         }
@@ -50,7 +50,7 @@ internal sealed partial class BclForwarders
         private string RemoveToken(string text)
         {
             // Every occurrence of the looked-up token is removed, not only the first.
-            return (string)ReplaceText(text, StringResources.StringLookup.eh1msj65w(33598), "");
+            return (string)ReplaceText(text, StringResources.StringLookup.GetString(33598), "");
         }
 
         #region INVOKE
@@ -229,7 +229,7 @@ internal sealed partial class BclForwarders
         {
             if (index < 0 || index >= Count)
             {
-                throw new ArgumentOutOfRangeException(StringResources.StringLookup.eh1msj65w(33604));
+                throw new ArgumentOutOfRangeException(StringResources.StringLookup.GetString(33604));
             }
 
             // The key at this position is kept; only the value is replaced in both stores.
@@ -348,7 +348,7 @@ internal sealed partial class BclForwarders
         {
             if (index > Count)
             {
-                throw new ArgumentOutOfRangeException(StringResources.StringLookup.eh1msj65w(33618));
+                throw new ArgumentOutOfRangeException(StringResources.StringLookup.GetString(33618));
             }
 
             AddToHash(lookup, key, value);
@@ -374,7 +374,7 @@ internal sealed partial class BclForwarders
         {
             if (index >= Count)
             {
-                throw new ArgumentOutOfRangeException(StringResources.StringLookup.eh1msj65w(33632));
+                throw new ArgumentOutOfRangeException(StringResources.StringLookup.GetString(33632));
             }
 
             // The key is read before the list entry is removed, because the position no longer

@@ -123,7 +123,7 @@ namespace App.Diagnostics
                 // duplicates.
                 if (ContainsEntry(store, GetValue(a)))
                 {
-                    throw new ArgumentException(StringResources.StringLookup.eh1msj65w(33262));
+                    throw new ArgumentException(StringResources.StringLookup.GetString(33262));
                 }
 
                 // The key is read from the section at insert time only. Changing that value
@@ -274,7 +274,7 @@ namespace App.Diagnostics
                 // both the indent and its cached prefix untouched.
                 if (a < 0)
                 {
-                    throw new ArgumentException(StringResources.StringLookup.eh1msj65w(33316));
+                    throw new ArgumentException(StringResources.StringLookup.GetString(33316));
                 }
 
                 indent = a;
@@ -344,7 +344,7 @@ namespace App.Diagnostics
                 // setters can change them later.
                 delimiter = ';';
                 marker = '=';
-                pending = StringResources.StringLookup.eh1msj65w(33374);
+                pending = StringResources.StringLookup.GetString(33374);
                 buffer = new StringBuilder();
                 target = a;
                 // The base stream is only captured when the target is a StreamWriter. For any
@@ -385,7 +385,7 @@ namespace App.Diagnostics
             {
                 EnsureNotClosed();
                 state = WriterState.Section;
-                WriteSuffixed((string)Concat3(StringResources.StringLookup.eh1msj65w(33382), a, StringResources.StringLookup.eh1msj65w(33388)));
+                WriteSuffixed((string)Concat3(StringResources.StringLookup.GetString(33382), a, StringResources.StringLookup.GetString(33388)));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -393,7 +393,7 @@ namespace App.Diagnostics
             {
                 EnsureNotClosed();
                 state = WriterState.Section;
-                WriteSuffixed((string)Concat4(StringResources.StringLookup.eh1msj65w(33394), a, StringResources.StringLookup.eh1msj65w(33400), BuildLine(d)));
+                WriteSuffixed((string)Concat4(StringResources.StringLookup.GetString(33394), a, StringResources.StringLookup.GetString(33400), BuildLine(d)));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -406,9 +406,9 @@ namespace App.Diagnostics
                 object[] array = new object[5]
                 {
                         a,
-                        StringResources.StringLookup.eh1msj65w(33406),
+                        StringResources.StringLookup.GetString(33406),
                         marker,
-                        StringResources.StringLookup.eh1msj65w(33412),
+                        StringResources.StringLookup.GetString(33412),
                         Quote(d)
                 };
                 WriteSuffixed((string)ConcatAll(array));
@@ -423,9 +423,9 @@ namespace App.Diagnostics
                 object[] array = new object[6]
                 {
                         a,
-                        StringResources.StringLookup.eh1msj65w(33418),
+                        StringResources.StringLookup.GetString(33418),
                         marker,
-                        StringResources.StringLookup.eh1msj65w(33424),
+                        StringResources.StringLookup.GetString(33424),
                         Quote(d),
                         BuildLine(e)
                 };
@@ -462,7 +462,7 @@ namespace App.Diagnostics
                 // so a null argument never throws here.
                 if (a != null)
                 {
-                    WriteSuffixed((string)ConcatObjects((object)delimiter, StringResources.StringLookup.eh1msj65w(33430), a));
+                    WriteSuffixed((string)ConcatObjects((object)delimiter, StringResources.StringLookup.GetString(33430), a));
                 }
                 else
                 {
@@ -532,9 +532,9 @@ namespace App.Diagnostics
                 {
                     case WriterState.Start:
                     case WriterState.Comments:
-                        throw new InvalidOperationException(StringResources.StringLookup.eh1msj65w(33436));
+                        throw new InvalidOperationException(StringResources.StringLookup.GetString(33436));
                     case WriterState.Closed:
-                        throw new InvalidOperationException(StringResources.StringLookup.eh1msj65w(33498));
+                        throw new InvalidOperationException(StringResources.StringLookup.GetString(33498));
                     case WriterState.Section:
                         break;
                 }
@@ -545,7 +545,7 @@ namespace App.Diagnostics
             {
                 if (state == WriterState.Closed)
                 {
-                    throw new InvalidOperationException(StringResources.StringLookup.eh1msj65w(33542));
+                    throw new InvalidOperationException(StringResources.StringLookup.GetString(33542));
                 }
             }
         }

@@ -188,7 +188,7 @@ namespace App.Diagnostics
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return StringResources.StringLookup.eh1msj65w(32032);
+                    return StringResources.StringLookup.GetString(32032);
                 }
             }
 
@@ -197,7 +197,7 @@ namespace App.Diagnostics
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    return StringResources.StringLookup.eh1msj65w(32066);
+                    return StringResources.StringLookup.GetString(32066);
                 }
             }
 
@@ -302,7 +302,7 @@ namespace App.Diagnostics
                 {
                     return PaddingScheme.Sha1;
                 }
-                throw new ArgumentException(StringResources.StringLookup.eh1msj65w(32154));
+                throw new ArgumentException(StringResources.StringLookup.GetString(32154));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

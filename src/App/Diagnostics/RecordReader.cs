@@ -91,7 +91,7 @@ namespace App.Diagnostics {
 				// At least one separator is needed, since the malformed-entry message reports the
 				// first one.
 				if (separators.Length < 1) {
-					throw new ArgumentException(StringResources.StringLookup.eh1msj65w(32990));
+					throw new ArgumentException(StringResources.StringLookup.GetString(32990));
 				}
 				e3pRRafkO9 = separators;
 			}
@@ -187,7 +187,7 @@ namespace App.Diagnostics {
 						break;
 					}
 					if (etowlLY5b(num)) {
-						throw new RecordParseException(this, string.Format(StringResources.StringLookup.eh1msj65w(33062), ((char[])e3pRRafkO9)[0]));
+						throw new RecordParseException(this, string.Format(StringResources.StringLookup.GetString(33062), ((char[])e3pRRafkO9)[0]));
 					}
 					((StringBuilder)wordBuilder).Append((char)ec4eXn0Ar());
 				}
@@ -223,7 +223,7 @@ namespace App.Diagnostics {
 					// Inside an opened quote, reaching the end of a line before the closing quote
 					// is reported as a malformed entry.
 					if (flag && etowlLY5b(num)) {
-						throw new RecordParseException(this, StringResources.StringLookup.eh1msj65w(33134));
+						throw new RecordParseException(this, StringResources.StringLookup.GetString(33134));
 					}
 					// A backslash followed on the same line only by characters for which ed60qrcR0
 					// is true, then a line feed, joins the next line to this value; carriage
