@@ -119,7 +119,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void FinalizeValue(object a)
             {
-                ((BigNumber)a).eoiKHTrLT();
+                ((BigNumber)a).Normalize();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -143,7 +143,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static ComputeResult ComputeEntry(object a, object d)
             {
-                return eN8HCEcDE(a, d);
+                return Compare(a, d);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -155,7 +155,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object ApplyNative(object a, uint d)
             {
-                return ejiOB8jAy(a, d);
+                return DivideByDigit(a, d);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -203,13 +203,13 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object InvokeTransform(object a, object d, object e)
             {
-                return ((BigNumberOperation)a).eS3PajJub((BigNumber)d, (BigNumber)e);
+                return ((BigNumberOperation)a).Subtract((BigNumber)d, (BigNumber)e);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object IndexArray(object a, object d)
             {
-                return etZQGOhws(a, d);
+                return Divide(a, d);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -266,9 +266,9 @@ namespace App.Diagnostics
                         AdapterInfoStruct info = (AdapterInfoStruct)ReadStructure(buffer, typeof(AdapterInfoStruct));
                         // The loop bound comes from the record's length field, not from the array
                         // size, so only the meaningful address bytes are appended.
-                        for (int index = 0; index < info.eN8HCEcDE; index++)
+                        for (int index = 0; index < info.AddressLength; index++)
                         {
-                            text = (string)ConcatStrings(text, info.eoiKHTrLT[index].ToString(StringResources.StringLookup.GetString(32386)));
+                            text = (string)ConcatStrings(text, info.Address[index].ToString(StringResources.StringLookup.GetString(32386)));
                         }
                         FreeNative(buffer);
                     }

@@ -30,9 +30,9 @@ namespace App.Diagnostics
             public BigNumber(BigNumber other)
             {
                 DynamicMath.InitializeRuntime();
-                // The digit array is duplicated through aSdZqUJcRALXMoHEvj2 so the copy does not
+                // The digit array is duplicated through CopyDigits so the copy does not
                 // share storage with other through this field.
-                Digits = (uint[])aSdZqUJcRALXMoHEvj2(other.Digits);
+                Digits = (uint[])CopyDigits(other.Digits);
                 Length = other.Length;
             }
 
@@ -363,7 +363,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object GetBigNumberBytes(object number)
             {
-                return ((BigNumber)number).eS3PajJub();
+                return ((BigNumber)number).ToByteArray();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -375,7 +375,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object ModularPow(object number, object exponent, object modulus)
             {
-                return ((BigNumber)number).ejl95iuDG((BigNumber)exponent, (BigNumber)modulus);
+                return ((BigNumber)number).ModPow((BigNumber)exponent, (BigNumber)modulus);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -405,7 +405,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object Remainder(object first, object second)
             {
-                return ((BigNumber)first).emY4QEInb((BigNumber)second);
+                return ((BigNumber)first).Modulo((BigNumber)second);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -18,7 +18,7 @@ namespace App.Diagnostics
         /// <summary>
         /// A non-negative number held as 32-bit digits, lowest first. The arithmetic hands on to
         /// System.Numerics.BigInteger; every result is brought back with Length trimmed to its
-        /// highest non-zero digit. The members written here keep the names their callers use.
+        /// highest non-zero digit.
         /// </summary>
         internal partial class BigNumber
         {
@@ -39,7 +39,7 @@ namespace App.Diagnostics
                     int position = data.Length - 1 - index;
                     ((uint[])Digits)[position / 4] |= (uint)data[index] << (position % 4 * 8);
                 }
-                eoiKHTrLT();
+                Normalize();
             }
 
             public static implicit operator BigNumber(uint value) => new BigNumber(value);
@@ -47,13 +47,13 @@ namespace App.Diagnostics
             // A negative value has no BigNumber and throws OverflowException.
             public static implicit operator BigNumber(int value) => new BigNumber(checked((uint)value));
 
-            public static bool operator ==(BigNumber a, BigNumber b) => DynamicMath.eN8HCEcDE(a, b) == ComputeResult.Zero;
+            public static bool operator ==(BigNumber a, BigNumber b) => DynamicMath.Compare(a, b) == ComputeResult.Zero;
 
-            public static bool operator !=(BigNumber a, BigNumber b) => DynamicMath.eN8HCEcDE(a, b) != ComputeResult.Zero;
+            public static bool operator !=(BigNumber a, BigNumber b) => DynamicMath.Compare(a, b) != ComputeResult.Zero;
 
-            public static bool operator >=(BigNumber a, BigNumber b) => DynamicMath.eN8HCEcDE(a, b) != ComputeResult.Negative;
+            public static bool operator >=(BigNumber a, BigNumber b) => DynamicMath.Compare(a, b) != ComputeResult.Negative;
 
-            public static bool operator <=(BigNumber a, BigNumber b) => DynamicMath.eN8HCEcDE(a, b) != ComputeResult.Positive;
+            public static bool operator <=(BigNumber a, BigNumber b) => DynamicMath.Compare(a, b) != ComputeResult.Positive;
 
             public override bool Equals(object obj) => obj is BigNumber other && this == other;
 
@@ -75,7 +75,7 @@ namespace App.Diagnostics
             /// <summary>
             /// Modular power: this to the exponent, modulo modulus.
             /// </summary>
-            public BigNumber ejl95iuDG(BigNumber exponent, BigNumber modulus)
+            public BigNumber ModPow(BigNumber exponent, BigNumber modulus)
             {
                 return FromBigInteger(BigInteger.ModPow(ToBigInteger(), exponent.ToBigInteger(), modulus.ToBigInteger()));
             }
@@ -83,7 +83,7 @@ namespace App.Diagnostics
             /// <summary>
             /// Remainder of this divided by other.
             /// </summary>
-            public BigNumber emY4QEInb(BigNumber other)
+            public BigNumber Modulo(BigNumber other)
             {
                 return this % other;
             }
@@ -91,7 +91,7 @@ namespace App.Diagnostics
             /// <summary>
             /// Big-endian bytes without leading zeros; zero gives a single zero byte.
             /// </summary>
-            public byte[] eS3PajJub()
+            public byte[] ToByteArray()
             {
                 byte[] bytes = ToBigInteger().ToByteArray();
                 int length = bytes.Length;
@@ -110,7 +110,7 @@ namespace App.Diagnostics
             /// <summary>
             /// Drops zero digits above the highest non-zero one from Length.
             /// </summary>
-            public void eoiKHTrLT()
+            public void Normalize()
             {
                 while (Length > 1 && ((uint[])Digits)[Length - 1] == 0)
                 {
@@ -119,7 +119,7 @@ namespace App.Diagnostics
             }
 
             // A copy of a digit array.
-            internal static object aSdZqUJcRALXMoHEvj2(object digits)
+            internal static object CopyDigits(object digits)
             {
                 return ((Array)digits).Clone();
             }
@@ -141,7 +141,7 @@ namespace App.Diagnostics
                 byte[] bytes = value.ToByteArray();
                 BigNumber result = new BigNumber(ComputeResult.Positive, (uint)(bytes.Length + 3) / 4);
                 Buffer.BlockCopy(bytes, 0, (uint[])result.Digits, 0, bytes.Length);
-                result.eoiKHTrLT();
+                result.Normalize();
                 return result;
             }
         }
@@ -161,7 +161,7 @@ namespace App.Diagnostics
             /// <summary>
             /// (a - b) mod modulus, brought into [0, modulus) when b is the larger.
             /// </summary>
-            public BigNumber eS3PajJub(BigNumber a, BigNumber b)
+            public BigNumber Subtract(BigNumber a, BigNumber b)
             {
                 BigInteger value = (a.ToBigInteger() - b.ToBigInteger()) % modulus.ToBigInteger();
                 return BigNumber.FromBigInteger(value.Sign < 0 ? value + modulus.ToBigInteger() : value);
@@ -173,7 +173,7 @@ namespace App.Diagnostics
             /// <summary>
             /// Compares a with d.
             /// </summary>
-            public static ComputeResult eN8HCEcDE(object a, object d)
+            public static ComputeResult Compare(object a, object d)
             {
                 return (ComputeResult)Math.Sign(((BigNumber)a).ToBigInteger().CompareTo(((BigNumber)d).ToBigInteger()));
             }
@@ -181,7 +181,7 @@ namespace App.Diagnostics
             /// <summary>
             /// Division with remainder: element 0 is the quotient and element 1 the remainder.
             /// </summary>
-            public static BigNumber[] etZQGOhws(object a, object d)
+            public static BigNumber[] Divide(object a, object d)
             {
                 BigInteger remainder;
                 BigInteger quotient = BigInteger.DivRem(((BigNumber)a).ToBigInteger(), ((BigNumber)d).ToBigInteger(), out remainder);
@@ -189,9 +189,9 @@ namespace App.Diagnostics
             }
 
             // The same division by a single digit.
-            public static BigNumber[] ejiOB8jAy(object a, uint d)
+            public static BigNumber[] DivideByDigit(object a, uint d)
             {
-                return etZQGOhws(a, (BigNumber)d);
+                return Divide(a, (BigNumber)d);
             }
         }
     }

@@ -8,8 +8,7 @@ namespace App.Diagnostics
         /// <summary>
         /// The head of Windows' IP_ADAPTER_INFO, up to the hardware address: only this much of the
         /// first record is read. A buffer of this size holds no whole record, so GetAdaptersInfo
-        /// reports the size it needs and is asked again. eN8HCEcDE is the address's length and
-        /// eoiKHTrLT the address, under the names the reader uses.
+        /// reports the size it needs and is asked again.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
         internal struct AdapterInfoStruct
@@ -20,9 +19,9 @@ namespace App.Diagnostics
             public string AdapterName;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 132)]
             public string Description;
-            public uint eN8HCEcDE;
+            public uint AddressLength;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
-            public byte[] eoiKHTrLT;
+            public byte[] Address;
         }
 
         internal enum StoragePropertyId
