@@ -368,10 +368,10 @@ namespace BeiAn.Tests
             {
                 sections.Add2(new ReportSection(name));
             }
-            // eJJYfr2i0 is a section's name, the key it is kept under.
-            Assert.Equal(names, sections.Cast<DictionaryEntry>().Select(entry => ((ReportSection)entry.Value).eJJYfr2i0()));
-            Assert.Equal("alpha", sections[1].eJJYfr2i0());
-            Assert.Equal("mid", sections["mid"].eJJYfr2i0());
+            // A section's name is the key it is kept under.
+            Assert.Equal(names, sections.Cast<DictionaryEntry>().Select(entry => ((ReportSection)entry.Value).GetName()));
+            Assert.Equal("alpha", sections[1].GetName());
+            Assert.Equal("mid", sections["mid"].GetName());
             Assert.Throws<ArgumentException>(() => sections.Add2(new ReportSection("zeta")));
 
             ReportSection section = sections[0];

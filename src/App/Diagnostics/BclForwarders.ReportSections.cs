@@ -32,13 +32,13 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void WriteField(object a, object d)
             {
-                ((RecordWriter)a).eskuhvkO8((string)d);
+                ((RecordWriter)a).WriteLine((string)d);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static void WriteRaw(object a, object d)
             {
-                ((RecordWriter)a).eJJYfr2i0((string)d);
+                ((RecordWriter)a).Write((string)d);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -206,7 +206,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object GetValue(object a)
             {
-                return ((ReportSection)a).eJJYfr2i0();
+                return ((ReportSection)a).GetName();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

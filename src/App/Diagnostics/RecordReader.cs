@@ -14,8 +14,8 @@ namespace App.Diagnostics {
 				lineBuilder = new StringBuilder();
 				token = TokenKind.Initial;
 				quoteEnabled = true;
-				recordSeparators = new char[1] { ';' };
-				e3pRRafkO9 = new char[1] { '=' };
+				commentMarkers = new char[1] { ';' };
+				fieldSeparators = new char[1] { '=' };
 				source = new StreamReader(path);
 			}
 
@@ -28,8 +28,8 @@ namespace App.Diagnostics {
 				lineBuilder = new StringBuilder();
 				token = TokenKind.Initial;
 				quoteEnabled = true;
-				recordSeparators = new char[1] { ';' };
-				e3pRRafkO9 = new char[1] { '=' };
+				commentMarkers = new char[1] { ';' };
+				fieldSeparators = new char[1] { '=' };
 				source = reader;
 			}
 
@@ -81,7 +81,7 @@ namespace App.Diagnostics {
 			}
 
 			public char[] GetFieldSeparators() {
-				var array = (char[])e3pRRafkO9;
+				var array = (char[])fieldSeparators;
 				var array2 = new char[array.Length];
 				Array.Copy(array, 0, array2, 0, array.Length);
 				return array2;
@@ -93,7 +93,7 @@ namespace App.Diagnostics {
 				if (separators.Length < 1) {
 					throw new ArgumentException(StringResources.StringLookup.GetString(32990));
 				}
-				e3pRRafkO9 = separators;
+				fieldSeparators = separators;
 			}
 
 			protected virtual void Dispose(bool disposing) {
@@ -116,11 +116,11 @@ namespace App.Diagnostics {
 
 			private bool ReadField() {
 				bool result = true;
-				int next = eyfoEZwu0();
+				int next = Peek();
 				CommitField();
-				if (eccZPpE0H(next)) {
+				if (IsCommentStart(next)) {
 					state = ReaderState.None;
-					ec4eXn0Ar();
+					Read();
 					ReadToLineEnd();
 					return result;
 				}
@@ -137,21 +137,21 @@ namespace App.Diagnostics {
 					case 13:
 						// Tabs, carriage returns and spaces at the start of a row are skipped by
 						// reading again from the next character.
-						eOnl1Cw7e();
+						SkipWhiteSpace();
 						result = ReadField();
 						break;
 					case 10:
-						ec4eXn0Ar();
+						Read();
 						break;
 					default:
 						ReadQuotedField();
 						break;
 					}
 				} else if (num == 32) {
-					eOnl1Cw7e();
+					SkipWhiteSpace();
 					result = ReadField();
 				} else if (num == 91) {
-					eJSAWZWUx();
+					ReadSection();
 				} else {
 					ReadQuotedField();
 				}
@@ -160,13 +160,13 @@ namespace App.Diagnostics {
 
 			private void ReadToLineEnd() {
 				int num = -1;
-				eOnl1Cw7e();
+				SkipWhiteSpace();
 				hasPending = true;
 				do {
-					num = ec4eXn0Ar();
+					num = Read();
 					((StringBuilder)lineBuilder).Append((char)num);
 				}
-				while (!etowlLY5b(num));
+				while (!IsLineEnd(num));
 				AppendField((StringBuilder)lineBuilder);
 			}
 
@@ -182,18 +182,18 @@ namespace App.Diagnostics {
 				int num = -1;
 				state = ReaderState.Entry;
 				while (true) {
-					num = eyfoEZwu0();
-					if (eNfieGfit(num)) {
+					num = Peek();
+					if (IsFieldSeparator(num)) {
 						break;
 					}
-					if (etowlLY5b(num)) {
-						throw new RecordParseException(this, string.Format(StringResources.StringLookup.GetString(33062), ((char[])e3pRRafkO9)[0]));
+					if (IsLineEnd(num)) {
+						throw new RecordParseException(this, string.Format(StringResources.StringLookup.GetString(33062), ((char[])fieldSeparators)[0]));
 					}
-					((StringBuilder)wordBuilder).Append((char)ec4eXn0Ar());
+					((StringBuilder)wordBuilder).Append((char)Read());
 				}
-				ec4eXn0Ar();
+				Read();
 				ReadQuotedText();
-				ecxQ9SjmY();
+				FinishLine();
 				AppendField((StringBuilder)wordBuilder);
 			}
 
@@ -202,16 +202,16 @@ namespace App.Diagnostics {
 				bool flag = false;
 				int count = 0;
 				StringBuilder stringBuilder = null;
-				eOnl1Cw7e();
+				SkipWhiteSpace();
 				while (true) {
-					num = eyfoEZwu0();
-					// Only characters for which ed60qrcR0 is false are counted, so count == 1
+					num = Peek();
+					// Only characters for which IsWhiteSpace is false are counted, so count == 1
 					// means the quote is the first such character of the value.
-					if (!ed60qrcR0(num)) {
+					if (!IsWhiteSpace(num)) {
 						count++;
 					}
 					if (num == 34) {
-						ec4eXn0Ar();
+						Read();
 						// A quote opens the value only when it comes first; a later quote, or the
 						// one after an opening quote, ends the read.
 						if (flag || count != 1) {
@@ -222,36 +222,36 @@ namespace App.Diagnostics {
 					}
 					// Inside an opened quote, reaching the end of a line before the closing quote
 					// is reported as a malformed entry.
-					if (flag && etowlLY5b(num)) {
+					if (flag && IsLineEnd(num)) {
 						throw new RecordParseException(this, StringResources.StringLookup.GetString(33134));
 					}
-					// A backslash followed on the same line only by characters for which ed60qrcR0
+					// A backslash followed on the same line only by characters for which IsWhiteSpace
 					// is true, then a line feed, joins the next line to this value; carriage
 					// returns in between are dropped.
 					if (trimSpaces && num == 92) {
 						stringBuilder = new StringBuilder();
-						stringBuilder.Append((char)ec4eXn0Ar());
-						while (eyfoEZwu0() != 10 && ed60qrcR0(eyfoEZwu0())) {
-							if (eyfoEZwu0() == 13) {
-								ec4eXn0Ar();
+						stringBuilder.Append((char)Read());
+						while (Peek() != 10 && IsWhiteSpace(Peek())) {
+							if (Peek() == 13) {
+								Read();
 							} else {
-								stringBuilder.Append((char)ec4eXn0Ar());
+								stringBuilder.Append((char)Read());
 							}
 						}
-						if (eyfoEZwu0() == 10) {
-							ec4eXn0Ar();
+						if (Peek() == 10) {
+							Read();
 							continue;
 						}
 						((StringBuilder)fieldBuilder).Append(stringBuilder.ToString());
 						continue;
 					}
-					if (quoteEnabled && eccZPpE0H(num)) {
+					if (quoteEnabled && IsCommentStart(num)) {
 						break;
 					}
-					if (etowlLY5b(num)) {
+					if (IsLineEnd(num)) {
 						break;
 					}
-					((StringBuilder)fieldBuilder).Append((char)ec4eXn0Ar());
+					((StringBuilder)fieldBuilder).Append((char)Read());
 				}
 				// A quoted value is returned untrimmed, so spaces inside the quotes are kept.
 				if (flag) {

@@ -51,8 +51,8 @@ namespace App.Diagnostics
             private bool trimSpaces;
             private bool isDisposed;
             // The characters that start a comment, and those between a key and its value.
-            private object recordSeparators;
-            private object e3pRRafkO9;
+            private object commentMarkers;
+            private object fieldSeparators;
 
             /// <summary>
             /// The last row: its kind, the section name or key, the value, and its comment
@@ -64,44 +64,42 @@ namespace App.Diagnostics
             internal object lineBuilder;
             internal bool hasPending;
 
-            // The character steps keep the names the reader's code calls them by: peek, read, end of
-            // line, whitespace, comment start, key separator, and skipping whitespace.
-            private int eyfoEZwu0()
+            private int Peek()
             {
                 return ((TextReader)source).Peek();
             }
 
-            private int ec4eXn0Ar()
+            private int Read()
             {
                 return ((TextReader)source).Read();
             }
 
             // The end of input ends a line too.
-            private static bool etowlLY5b(int c)
+            private static bool IsLineEnd(int c)
             {
                 return c == '\n' || c == -1;
             }
 
-            private static bool ed60qrcR0(int c)
+            private static bool IsWhiteSpace(int c)
             {
                 return c == ' ' || c == '\t' || c == '\r';
             }
 
-            private bool eccZPpE0H(int c)
+            private bool IsCommentStart(int c)
             {
-                return Array.IndexOf((char[])recordSeparators, (char)c) >= 0;
+                return Array.IndexOf((char[])commentMarkers, (char)c) >= 0;
             }
 
-            private bool eNfieGfit(int c)
+            private bool IsFieldSeparator(int c)
             {
-                return Array.IndexOf((char[])e3pRRafkO9, (char)c) >= 0;
+                return Array.IndexOf((char[])fieldSeparators, (char)c) >= 0;
             }
 
-            private void eOnl1Cw7e()
+            private void SkipWhiteSpace()
             {
-                while (ed60qrcR0(eyfoEZwu0()))
+                while (IsWhiteSpace(Peek()))
                 {
-                    ec4eXn0Ar();
+                    Read();
                 }
             }
 
@@ -109,43 +107,42 @@ namespace App.Diagnostics
             /// At '[': the section name runs to ']' or to the end of the line, and the rest of the
             /// line may hold a comment.
             /// </summary>
-            private void eJSAWZWUx()
+            private void ReadSection()
             {
                 state = ReaderState.Section;
-                ec4eXn0Ar();
-                while (!etowlLY5b(eyfoEZwu0()) && eyfoEZwu0() != ']')
+                Read();
+                while (!IsLineEnd(Peek()) && Peek() != ']')
                 {
-                    ((StringBuilder)wordBuilder).Append((char)ec4eXn0Ar());
+                    ((StringBuilder)wordBuilder).Append((char)Read());
                 }
-                if (eyfoEZwu0() == ']')
+                if (Peek() == ']')
                 {
-                    ec4eXn0Ar();
+                    Read();
                 }
                 AppendField((StringBuilder)wordBuilder);
-                ecxQ9SjmY();
+                FinishLine();
             }
 
             /// <summary>
             /// After a section name or a value: an optional comment, then the end of the line.
             /// </summary>
-            private void ecxQ9SjmY()
+            private void FinishLine()
             {
-                eOnl1Cw7e();
-                if (eccZPpE0H(eyfoEZwu0()))
+                SkipWhiteSpace();
+                if (IsCommentStart(Peek()))
                 {
-                    ec4eXn0Ar();
+                    Read();
                     ReadToLineEnd();
                     return;
                 }
-                while (!etowlLY5b(ec4eXn0Ar()))
+                while (!IsLineEnd(Read()))
                 {
                 }
             }
         }
 
         /// <summary>
-        /// Writes to a text writer: a field (eskuhvkO8) as a line of its own, raw text (eJJYfr2i0)
-        /// as it is.
+        /// Writes to a text writer: a field as a line of its own, raw text as it is.
         /// </summary>
         internal class RecordWriter
         {
@@ -156,12 +153,12 @@ namespace App.Diagnostics
                 this.target = target;
             }
 
-            public void eskuhvkO8(string text)
+            public void WriteLine(string text)
             {
                 target.WriteLine(text);
             }
 
-            public void eJJYfr2i0(string text)
+            public void Write(string text)
             {
                 target.Write(text);
             }
@@ -181,7 +178,7 @@ namespace App.Diagnostics
             }
 
             // The section's name.
-            public string eJJYfr2i0()
+            public string GetName()
             {
                 return (string)name;
             }
