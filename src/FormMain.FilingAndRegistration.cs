@@ -18,14 +18,14 @@ namespace 备案批量查询
             while (iCurDomainPos >= 0 && bStopFlagBeiAn == false)
             {
                 ClassBeiAn curBeiAn = (ClassBeiAn)ALClassBeiAn[iCurClassBeiAn];
-                AddLogInvok("检查备案：通过 " + curBeiAn.SiteName + " 查询域名 " + iCurDomain);
+                AddLogInvok("检查备案：通过 " + curBeiAn.SiteName + " 查询域名 " + sCurDomain);
                 LV_TaskList.Invoke(Set_BeiAnInfoSub, iCurDomainPos, 8, "检查备案：等待检查网站 " + curBeiAn.SiteName + " 的最新备案");
 
-                QueryFilingInfo(curBeiAn, iCurDomain);
+                QueryFilingInfo(curBeiAn, sCurDomain);
 
                 if (!curBeiAn.BeErr)
                 {
-                    AddLogInvok("执行单位：" + iCurDomain + "；网站/栏目名称：" + curBeiAn.sBeiAn);
+                    AddLogInvok("执行单位：" + sCurDomain + "；网站/栏目名称：" + curBeiAn.sBeiAn);
                     LV_TaskList.Invoke(Set_BeiAnInfo, iCurDomainPos, curBeiAn.sOwnerName, curBeiAn.sType, curBeiAn.sICPNum, curBeiAn.sSiteName, curBeiAn.sSiteUrl, curBeiAn.sAddTime, curBeiAn.sBeiAn);
                     // The position is advanced on the UI thread. When the list runs out it goes
                     // negative, which ends the outer loop.
@@ -111,7 +111,7 @@ namespace 备案批量查询
                 LV_TaskList.Invoke(Set_BeiAnInfoSub, iCurDomainPosReg, 9, "准备检查域名注册信息。。。。");
                 try
                 {
-                    string sRegStatus = (string)RunRegistrationCheck(iCurDomainReg);
+                    string sRegStatus = (string)RunRegistrationCheck(sCurDomainReg);
                     LV_TaskList.Invoke(Set_BeiAnInfoSub, iCurDomainPosReg, 9, sRegStatus);
                     
                 }
@@ -200,7 +200,7 @@ namespace 备案批量查询
                 bStopFlagReg = false;
                 // The domain is read here on the UI thread before the worker starts. The worker
                 // only receives it through this field.
-                iCurDomainReg = LV_TaskList.Items[iCurDomainPosReg].SubItems[1].Text;
+                sCurDomainReg = LV_TaskList.Items[iCurDomainPosReg].SubItems[1].Text;
                 BGReg.RunWorkerAsync();
                 BTN_CheckReg.Text = "中断注册信息检查";
             }

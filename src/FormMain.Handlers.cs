@@ -319,7 +319,7 @@ namespace 备案批量查询
             iBeiAnNumberCount = 0;
             bStopFlagBeiAn = false;
             iCurDomainPos = -1;
-            NextDomainPos(ref iCurDomainPos, ref iCurDomain, true);
+            NextDomainPos(ref iCurDomainPos, ref sCurDomain, true);
             PBarBeiAn.Maximum = LV_TaskList.Items.Count;
             BGBeiAn.RunWorkerAsync();
             BTN_ScanBeiAn.Text = "停止查询";
@@ -329,12 +329,12 @@ namespace 备案批量查询
         #region IP地址与网站状态
         private void BTN_CheckIP_Click(object sender, EventArgs e)
         {
-            StartOrStopCheck(BGIP, BTN_CheckIP, ref iCurDomainPosIP, ref iCurDomainIP, ref bStopFlagIP, "中断IP地址检查", "执行IP地址检查");
+            StartOrStopCheck(BGIP, BTN_CheckIP, ref iCurDomainPosIP, ref sCurDomainIP, ref bStopFlagIP, "中断IP地址检查", "执行IP地址检查");
         }
 
         private void BTN_CheckTitle_Click(object sender, EventArgs e)
         {
-            StartOrStopCheck(BGTitle, BTN_CheckTitle, ref iCurDomainPosTitle, ref iCurDomainTitle, ref bStopFlagTitle, "中断网站状态检查", "执行网站状态检查");
+            StartOrStopCheck(BGTitle, BTN_CheckTitle, ref iCurDomainPosTitle, ref sCurDomainTitle, ref bStopFlagTitle, "中断网站状态检查", "执行网站状态检查");
         }
 
         /// <summary>
@@ -369,12 +369,12 @@ namespace 备案批量查询
 
         private void BGIP_DoWork(object sender, DoWorkEventArgs e)
         {
-            RunCheck(BGIP, 10, "IP地址", RunIpCheck, ChangeDomainPosIP, ref iCurDomainPosIP, ref iCurDomainIP, ref bStopFlagIP, ref iIPTimeCycle);
+            RunCheck(BGIP, 10, "IP地址", RunIpCheck, ChangeDomainPosIP, ref iCurDomainPosIP, ref sCurDomainIP, ref bStopFlagIP, ref iIPTimeCycle);
         }
 
         private void BGTitle_DoWork(object sender, DoWorkEventArgs e)
         {
-            RunCheck(BGTitle, 11, "网站状态", RunTitleCheck, ChangeDomainPosTitle, ref iCurDomainPosTitle, ref iCurDomainTitle, ref bStopFlagTitle, ref iTitleTimeCycle);
+            RunCheck(BGTitle, 11, "网站状态", RunTitleCheck, ChangeDomainPosTitle, ref iCurDomainPosTitle, ref sCurDomainTitle, ref bStopFlagTitle, ref iTitleTimeCycle);
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace 备案批量查询
         // over (0: no rotation), the delay in seconds, the stop flag, and whether only the
         // selected rows are checked.
         internal int iCurDomainPos;
-        internal string iCurDomain;
+        internal string sCurDomain;
         internal ArrayList ALClassBeiAn = new ArrayList();
         internal int iCurClassBeiAn;
         internal int iBeiAnNumberCount;
@@ -29,15 +29,15 @@ namespace 备案批量查询
 
         // Registration, IP and title checks: row, domain, delay in seconds and stop flag each.
         internal int iCurDomainPosReg;
-        internal string iCurDomainReg;
+        internal string sCurDomainReg;
         internal int iRegTimeCycle;
         internal bool bStopFlagReg;
         internal int iCurDomainPosIP;
-        internal string iCurDomainIP;
+        internal string sCurDomainIP;
         internal int iIPTimeCycle;
         internal bool bStopFlagIP;
         internal int iCurDomainPosTitle;
-        internal string iCurDomainTitle;
+        internal string sCurDomainTitle;
         internal int iTitleTimeCycle;
         internal bool bStopFlagTitle;
 
@@ -57,12 +57,12 @@ namespace 备案批量查询
             Set_BeiAnInfoSub = SetBeiAnInfoSub;
             ChangeDomainPos = delegate
             {
-                NextDomainPos(ref iCurDomainPos, ref iCurDomain, bSingleBeianScann);
+                NextDomainPos(ref iCurDomainPos, ref sCurDomain, bSingleBeianScann);
                 PBarBeiAn.Value = iCurDomainPos < 0 ? PBarBeiAn.Maximum : iCurDomainPos;
             };
-            ChangeDomainPosReg = delegate { NextDomainPos(ref iCurDomainPosReg, ref iCurDomainReg, false); };
-            ChangeDomainPosIP = delegate { NextDomainPos(ref iCurDomainPosIP, ref iCurDomainIP, false); };
-            ChangeDomainPosTitle = delegate { NextDomainPos(ref iCurDomainPosTitle, ref iCurDomainTitle, false); };
+            ChangeDomainPosReg = delegate { NextDomainPos(ref iCurDomainPosReg, ref sCurDomainReg, false); };
+            ChangeDomainPosIP = delegate { NextDomainPos(ref iCurDomainPosIP, ref sCurDomainIP, false); };
+            ChangeDomainPosTitle = delegate { NextDomainPos(ref iCurDomainPosTitle, ref sCurDomainTitle, false); };
         }
 
         /// <summary>

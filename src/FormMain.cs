@@ -199,7 +199,7 @@ namespace 备案批量查询
                 if (this.iCurDomainPos < 0 || this.iCurDomainPos >= this.LV_TaskList.Items.Count)
                     this.iCurDomainPos = 0;
                 this.bStopFlagBeiAn = false;
-                this.iCurDomain = this.LV_TaskList.Items[this.iCurDomainPos].SubItems[1].Text;
+                this.sCurDomain = this.LV_TaskList.Items[this.iCurDomainPos].SubItems[1].Text;
                 // The progress bar spans one step per row in the list.
                 this.PBarBeiAn.Maximum = this.LV_TaskList.Items.Count;
                 this.BGBeiAn.RunWorkerAsync();

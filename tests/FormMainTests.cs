@@ -229,7 +229,7 @@ namespace BeiAn.Tests
             form.iCurDomainPos = 1;
             change();
             Assert.Equal(3, form.iCurDomainPos);
-            Assert.Equal("d.test", form.iCurDomain);
+            Assert.Equal("d.test", form.sCurDomain);
             change();
             Assert.Equal(-1, form.iCurDomainPos);
         }
