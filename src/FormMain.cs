@@ -13,45 +13,31 @@ namespace 备案批量查询
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 反选ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int iTotalIndex;
-            bool bState;
-            for (iTotalIndex = 0; iTotalIndex < this.LV_TaskList.Items.Count; iTotalIndex++)
+            for (int iTotalIndex = 0; iTotalIndex < this.LV_TaskList.Items.Count; iTotalIndex++)
             {
                 // Flips every row's check state, whether or not it is selected.
-                bState = (this.LV_TaskList.Items[iTotalIndex].Checked == false);
-                this.LV_TaskList.Items[iTotalIndex].Checked = bState;
+                this.LV_TaskList.Items[iTotalIndex].Checked = !this.LV_TaskList.Items[iTotalIndex].Checked;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 删除选定ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool bState;
             // Deleting is refused while any of the four background workers runs, since they read
             // rows from this list.
-            if (this.BGReg.IsBusy == false && this.BGIP.IsBusy == false && this.BGBeiAn.IsBusy == false && this.BGTitle.IsBusy == false)
-                bState = false;
-            else
-                bState = true;
-            if (bState == true)
+            if (this.BGReg.IsBusy || this.BGIP.IsBusy || this.BGBeiAn.IsBusy || this.BGTitle.IsBusy)
             {
                 AddLogInvok("请先停止任务！");
                 return;
             }
-            if (MessageBox.Show("你确定要删除选定task吗？", "提示：", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
-                bState = true;
-            else
-                bState = false;
-            if (bState == false)
+            if (MessageBox.Show("你确定要删除选定task吗？", "提示：", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK)
                 return;
             OleDbCommand Command = new OleDbCommand("", Conn);
-            int iTotalIndex;
-            String szDomainName;
             // Rows are deleted from the table before any are taken out of the list, because
             // removing a row while walking SelectedItems by index would skip entries.
-            for (iTotalIndex = 0; iTotalIndex < this.LV_TaskList.SelectedItems.Count; iTotalIndex++)
+            for (int iTotalIndex = 0; iTotalIndex < this.LV_TaskList.SelectedItems.Count; iTotalIndex++)
             {
-                szDomainName = this.LV_TaskList.SelectedItems[iTotalIndex].SubItems[1].Text;
+                string szDomainName = this.LV_TaskList.SelectedItems[iTotalIndex].SubItems[1].Text;
                 try
                 {
                     // The domain is passed as a positional OleDb parameter; OleDb matches "?" by
@@ -80,12 +66,7 @@ namespace 备案批量查询
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 打开网站ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool bNotSelected;
             if (this.LV_TaskList.SelectedItems.Count <= 0)
-                bNotSelected = true;
-            else
-                bNotSelected = false;
-            if (bNotSelected == true)
                 return;
             try
             {
@@ -102,12 +83,7 @@ namespace 备案批量查询
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void pING域名ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool bNotSelected;
             if (this.LV_TaskList.SelectedItems.Count <= 0)
-                bNotSelected = true;
-            else
-                bNotSelected = false;
-            if (bNotSelected == true)
                 return;
             try
             {
@@ -128,24 +104,13 @@ namespace 备案批量查询
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 查询域名WHOIS信息ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool bNotSelected;
             if (this.LV_TaskList.SelectedItems.Count <= 0)
-                bNotSelected = true;
-            else
-                bNotSelected = false;
-            if (bNotSelected == true)
                 return;
             try
             {
-                string[] ssCommand = new string[5];
-                ssCommand[0] = "http://domain.sweb.cn/whois/default.html?q=";
                 // The current file time is placed in the query string, so each request URL
                 // differs.
-                ssCommand[1] = DateTime.Now.ToFileTime().ToString();
-                ssCommand[2] = "=";
-                ssCommand[3] = this.LV_TaskList.SelectedItems[0].SubItems[1].Text;
-                ssCommand[4] = "&review=2";
-                System.Diagnostics.Process.Start(string.Concat(ssCommand));
+                System.Diagnostics.Process.Start("http://domain.sweb.cn/whois/default.html?q=" + DateTime.Now.ToFileTime() + "=" + this.LV_TaskList.SelectedItems[0].SubItems[1].Text + "&review=2");
             }
             catch
             {
@@ -156,16 +121,11 @@ namespace 备案批量查询
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void 爱站综合查询单条ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool bNotSelected;
             if (this.LV_TaskList.SelectedItems.Count <= 0)
-                bNotSelected = true;
-            else
-                bNotSelected = false;
-            if (bNotSelected == true)
                 return;
             try
             {
-                System.Diagnostics.Process.Start("http://" + "baidurank.aizhan.com/baidu" + "/" + this.LV_TaskList.SelectedItems[0].SubItems[1].Text + "/");
+                System.Diagnostics.Process.Start("http://baidurank.aizhan.com/baidu/" + this.LV_TaskList.SelectedItems[0].SubItems[1].Text + "/");
             }
             catch
             {
@@ -176,14 +136,12 @@ namespace 备案批量查询
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BTN_ScanBeiAn_Click(object sender, EventArgs e)
         {
-            bool bIsBusy;
             if (this.LV_TaskList.Items.Count <= 0)
             {
                 MessageBox.Show("没有任务！", "提示：", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            bIsBusy = this.BGBeiAn.IsBusy;
-            if (bIsBusy == false)
+            if (!this.BGBeiAn.IsBusy)
             {
                 this.bSingleBeianScann = false;
                 this.iBeiAnNumberCount = 0;
