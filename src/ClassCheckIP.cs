@@ -15,31 +15,24 @@ namespace 备案批量查询
             string text;
             sDomain = ((string)sDomain).Replace(StringResources.StringLookup.GetString(25460), "");
             sDomain = ((string)sDomain).Replace(StringResources.StringLookup.GetString(25466), "");
-            text = "";
             try
             {
                 // Only the first returned address is kept; an empty list throws here and its
                 // message becomes the first part.
-                IPHostEntry iPHostEntry = Dns.GetHostEntry((string)sDomain);
-                IPAddress[] array = iPHostEntry.AddressList;
-                text = array[0].ToString();
+                text = Dns.GetHostEntry((string)sDomain).AddressList[0].ToString();
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                string message2 = ex2.Message;
-                text = message2;
+                text = ex.Message;
             }
             try
             {
                 // Runs even when the first lookup failed, so both parts are always present.
-                IPHostEntry hostEntry = Dns.GetHostEntry(StringResources.StringLookup.GetString(25472) + sDomain);
-                IPAddress[] array2 = hostEntry.AddressList;
-                text = text + StringResources.StringLookup.GetString(25484) + array2[0].ToString();
+                text = text + StringResources.StringLookup.GetString(25484) + Dns.GetHostEntry(StringResources.StringLookup.GetString(25472) + sDomain).AddressList[0];
             }
             catch (Exception ex)
             {
-                string message = ex.Message;
-                text = text + StringResources.StringLookup.GetString(25494) + message;
+                text = text + StringResources.StringLookup.GetString(25494) + ex.Message;
             }
             return text;
         }

@@ -9,13 +9,13 @@ namespace 备案批量查询
  {
 	internal class ClassGetHtmlCode
 	{
-		public object sPostCookies;
+		public string sPostCookies;
 
-		public object sPostString;
+		public string sPostString;
 
-		public object sReferer;
+		public string sReferer;
 
-		public object sUserAgent;
+		public string sUserAgent;
 
 		/// <summary>
 		/// An empty post string selects a plain download; any other value sends a form post.
@@ -23,7 +23,7 @@ namespace 备案批量查询
 		public string GetHtmlCode(string url, string charSet)
 		{
 			string result;
-			if ((string)sPostString == "")
+			if (sPostString == "")
 			{
 				result = GetHtml(url, charSet);
 			}
@@ -49,18 +49,18 @@ namespace 备案批量查询
 				webClient = new WebClient();
 				if (sPostCookies.ToString() != "")
 				{
-					webClient.Headers.Add(StringLookup.GetString(3470), (string)sPostCookies);
+					webClient.Headers.Add(StringLookup.GetString(3470), sPostCookies);
 				}
-				if (((string)sUserAgent).Trim() == "")
+				if (sUserAgent.Trim() == "")
 				{
 					webClient.Headers.Add(StringLookup.GetString(3486), StringLookup.GetString(3510));
 				}
 				else
 				{
-					webClient.Headers.Add(StringLookup.GetString(3620), (string)sUserAgent);
+					webClient.Headers.Add(StringLookup.GetString(3620), sUserAgent);
 				}
 				webClient.Headers.Add(StringLookup.GetString(3644), StringLookup.GetString(3660));
-				webClient.Headers.Add(StringLookup.GetString(3738), (string)sReferer);
+				webClient.Headers.Add(StringLookup.GetString(3738), sReferer);
 				webClient.Credentials = CredentialCache.DefaultCredentials;
 				byte[] bytes = webClient.DownloadData(url);
 				// Decoding with the system default first lets the charset pattern be read from the
@@ -73,8 +73,7 @@ namespace 备案批量查询
 						Match match = Regex.Match(text, StringLookup.GetString(3756), RegexOptions.IgnoreCase | RegexOptions.Multiline);
 						// Group 2 holds the declared charset name; with no match it is empty and
 						// the default decoding stays.
-						string value = match.Groups[2].Value;
-						charSet = value;
+						charSet = match.Groups[2].Value;
 					}
 				}
 				catch
@@ -112,33 +111,33 @@ namespace 备案批量查询
 			{
 				// The body is encoded in the caller's charset, so ContentLength counts bytes, not
 				// characters.
-				byte[] bytes = Encoding.GetEncoding(charSet).GetBytes((string)sPostString);
-				HttpWebRequest obj = (HttpWebRequest)WebRequest.Create(url);
-				obj.ContentType = StringLookup.GetString(3816) + charSet;
-				obj.Accept = StringLookup.GetString(3904);
-				obj.Headers[StringLookup.GetString(4378)] = StringLookup.GetString(4412);
-				obj.Headers[StringLookup.GetString(4426)] = (string)sPostCookies;
-				if ((string)sUserAgent != "")
+				byte[] bytes = Encoding.GetEncoding(charSet).GetBytes(sPostString);
+				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+				request.ContentType = StringLookup.GetString(3816) + charSet;
+				request.Accept = StringLookup.GetString(3904);
+				request.Headers[StringLookup.GetString(4378)] = StringLookup.GetString(4412);
+				request.Headers[StringLookup.GetString(4426)] = sPostCookies;
+				if (sUserAgent != "")
 				{
-					obj.UserAgent = (string)sUserAgent;
+					request.UserAgent = sUserAgent;
 				}
 				else
 				{
-					obj.UserAgent = StringLookup.GetString(4442);
+					request.UserAgent = StringLookup.GetString(4442);
 				}
-				if ((string)sReferer != "")
+				if (sReferer != "")
 				{
-					obj.Referer = (string)sReferer;
+					request.Referer = sReferer;
 				}
-				obj.Method = StringLookup.GetString(4554);
-				obj.KeepAlive = true;
-				obj.AllowAutoRedirect = true;
+				request.Method = StringLookup.GetString(4554);
+				request.KeepAlive = true;
+				request.AllowAutoRedirect = true;
 				// ContentLength must be set before GetRequestStream opens the body stream.
-				obj.ContentLength = bytes.Length;
-				Stream requestStream = obj.GetRequestStream();
+				request.ContentLength = bytes.Length;
+				Stream requestStream = request.GetRequestStream();
 				requestStream.Write(bytes, 0, bytes.Length);
 				requestStream.Close();
-				httpWebResponse = (HttpWebResponse)obj.GetResponse();
+				httpWebResponse = (HttpWebResponse)request.GetResponse();
 				if (httpWebResponse.StatusCode != HttpStatusCode.OK)
 				{
 					httpWebResponse.Close();
@@ -147,21 +146,19 @@ namespace 备案批量查询
 				else
 				{
 					StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.GetEncoding(charSet));
-					string text2 = streamReader.ReadToEnd();
+					result = streamReader.ReadToEnd();
 					streamReader.Close();
 					requestStream.Close();
 					httpWebResponse.Close();
 					streamReader.Dispose();
 					requestStream.Dispose();
-					result = text2;
 				}
 			}
 			catch (Exception ex)
 			{
 				// Failures here return the exception's message text rather than an empty string.
 				httpWebResponse?.Close();
-				string message = ex.Message;
-				result = message;
+				result = ex.Message;
 			}
 			return result;
 		}
@@ -178,13 +175,9 @@ namespace 备案批量查询
 				stringBuilder.Append(StringLookup.GetString(4566) + bytes[num].ToString("x2"));
 				num++;
 			}
-			string result = stringBuilder.ToString();
-			return result;
+			return stringBuilder.ToString();
 		}
 
-		/// <summary>
-		/// The fields start as strings because every method casts them to string before use.
-		/// </summary>
 		public ClassGetHtmlCode()
 		{
 			sPostString = "";
