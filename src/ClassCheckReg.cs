@@ -45,34 +45,34 @@ namespace 备案批量查询
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConcatStrings(object a, object d)
+		internal static object ConcatStrings(object first, object second)
 		{
-			return string.Concat((string)a, (string)d);
+			return string.Concat((string)first, (string)second);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object FetchHtml(object a, object d, object e)
+		internal static object FetchHtml(object htmlCode, object url, object charSet)
 		{
-			return ((ClassGetHtmlCode)a).GetHtmlCode((string)d, (string)e);
+			return ((ClassGetHtmlCode)htmlCode).GetHtmlCode((string)url, (string)charSet);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object TrimText(object a)
+		internal static object TrimText(object text)
 		{
-			return ((string)a).Trim();
+			return ((string)text).Trim();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool AreStringsEqual(object a, object d)
+		internal static bool AreStringsEqual(object first, object second)
 		{
-			return (string)a == (string)d;
+			return (string)first == (string)second;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int IndexOfText(object a, object d)
+		internal static int IndexOfText(object text, object value)
 		{
 			// IndexOf(string) uses culture-sensitive comparison under the current culture.
-			return ((string)a).IndexOf((string)d);
+			return ((string)text).IndexOf((string)value);
 		}
 	}
 }

@@ -27,9 +27,9 @@ namespace 备案批量查询
 		/// here, with InvalidCastException. NoInlining keeps every helper a separate call frame.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetListItemText(object a)
+		internal static object GetListItemText(object item)
 		{
-			return ((ListViewItem)a).Text;
+			return ((ListViewItem)item).Text;
 		}
 
 		/// <summary>
@@ -37,24 +37,24 @@ namespace 备案批量查询
 		/// no rows and DBNull when that cell is empty.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ExecuteCommandScalar(object a)
+		internal static object ExecuteCommandScalar(object command)
 		{
-			return ((DbCommand)a).ExecuteScalar();
+			return ((DbCommand)command).ExecuteScalar();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetSelectedListItemCount(object a)
+		internal static int GetSelectedListItemCount(object items)
 		{
-			return ((ListView.SelectedListViewItemCollection)a).Count;
+			return ((ListView.SelectedListViewItemCollection)items).Count;
 		}
 
 		/// <summary>
 		/// Index is -1 once the item is no longer in a list.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetListItemIndex(object a)
+		internal static int GetListItemIndex(object item)
 		{
-			return ((ListViewItem)a).Index;
+			return ((ListViewItem)item).Index;
 		}
 
 		/// <summary>
@@ -62,9 +62,9 @@ namespace 备案批量查询
 		/// highest index to the lowest.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void RemoveListItemAt(object a, int d)
+		internal static void RemoveListItemAt(object items, int index)
 		{
-			((ListView.ListViewItemCollection)a).RemoveAt(d);
+			((ListView.ListViewItemCollection)items).RemoveAt(index);
 		}
 
 		/// <summary>
@@ -72,15 +72,15 @@ namespace 备案批量查询
 		/// document opens in a program that is already running.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object StartProcess(object a)
+		internal static object StartProcess(object fileName)
 		{
-			return Process.Start((string)a);
+			return Process.Start((string)fileName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlEnabled(object a, bool d)
+		internal static void SetControlEnabled(object control, bool value)
 		{
-			((Control)a).Enabled = d;
+			((Control)control).Enabled = value;
 		}
 
 		/// <summary>
@@ -88,119 +88,119 @@ namespace 备案批量查询
 		/// if WorkerSupportsCancellation is false.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void CancelBackgroundWork(object a)
+		internal static void CancelBackgroundWork(object worker)
 		{
-			((BackgroundWorker)a).CancelAsync();
+			((BackgroundWorker)worker).CancelAsync();
 		}
 
 		/// <summary>
 		/// If the current Value is above the new Maximum, the bar lowers Value to match.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetProgressBarMaximum(object a, int d)
+		internal static void SetProgressBarMaximum(object progressBar, int value)
 		{
-			((ToolStripProgressBar)a).Maximum = d;
+			((ToolStripProgressBar)progressBar).Maximum = value;
 		}
 
 		/// <summary>
 		/// RunWorkerAsync throws InvalidOperationException while the worker is still busy.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void RunBackgroundWork(object a)
+		internal static void RunBackgroundWork(object worker)
 		{
-			((BackgroundWorker)a).RunWorkerAsync();
+			((BackgroundWorker)worker).RunWorkerAsync();
 		}
 
 		/// <summary>
 		/// An index outside 0..Count-1 throws ArgumentOutOfRangeException.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetArrayListItem(object a, int d)
+		internal static object GetArrayListItem(object list, int index)
 		{
-			return ((ArrayList)a)[d];
+			return ((ArrayList)list)[index];
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void QueryFilingInfo(object a, object d)
+		internal static void QueryFilingInfo(object beiAn, object domain)
 		{
-			((ClassBeiAn)a).GetBeinAnInfo((string)d);
+			((ClassBeiAn)beiAn).GetBeinAnInfo((string)domain);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SleepThread(int a)
+		internal static void SleepThread(int milliseconds)
 		{
 			// This blocks whichever thread calls it. On the UI thread the form stops repainting
-			// and takes no input for a milliseconds.
-			Thread.Sleep(a);
+			// and takes no input for that many milliseconds.
+			Thread.Sleep(milliseconds);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object InvokeOnControl(object a, object d)
+		internal static object InvokeOnControl(object control, object method)
 		{
 			// Control.Invoke runs the delegate on the thread that owns the control and blocks the
 			// caller until it returns. It throws if the control's handle has not been created yet.
 			// Called from the UI thread itself, it runs the delegate directly.
-			return ((Control)a).Invoke((Delegate)d);
+			return ((Control)control).Invoke((Delegate)method);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object RunRegistrationCheck(object a)
+		internal static object RunRegistrationCheck(object domain)
 		{
-			return ClassCheckReg.CheckReg(a);
+			return ClassCheckReg.CheckReg(domain);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlWidth(object a, int d)
+		internal static void SetControlWidth(object control, int value)
 		{
-			((Control)a).Width = d;
+			((Control)control).Width = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetControlTop(object a)
+		internal static int GetControlTop(object control)
 		{
-			return ((Control)a).Top;
+			return ((Control)control).Top;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetControlHeight(object a)
+		internal static int GetControlHeight(object control)
 		{
-			return ((Control)a).Height;
+			return ((Control)control).Height;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlHeight(object a, int d)
+		internal static void SetControlHeight(object control, int value)
 		{
-			((Control)a).Height = d;
+			((Control)control).Height = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetControlWidth(object a)
+		internal static int GetControlWidth(object control)
 		{
-			return ((Control)a).Width;
+			return ((Control)control).Width;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlTop(object a, int d)
+		internal static void SetControlTop(object control, int value)
 		{
-			((Control)a).Top = d;
+			((Control)control).Top = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object RunIpCheck(object a)
+		internal static object RunIpCheck(object domain)
 		{
-			return ClassCheckIP.CheckIP(a);
+			return ClassCheckIP.CheckIP(domain);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object RunTitleCheck(object a)
+		internal static object RunTitleCheck(object domain)
 		{
-			return ClassCheckTitle.CheckTitle(a);
+			return ClassCheckTitle.CheckTitle(domain);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static char GetKeyPressChar(object a)
+		internal static char GetKeyPressChar(object args)
 		{
-			return ((KeyPressEventArgs)a).KeyChar;
+			return ((KeyPressEventArgs)args).KeyChar;
 		}
 
 		/// <summary>
@@ -208,33 +208,33 @@ namespace 备案批量查询
 		/// '0' to '9'.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool IsDigitChar(char a)
+		internal static bool IsDigitChar(char c)
 		{
-			return char.IsDigit(a);
+			return char.IsDigit(c);
 		}
 
 		/// <summary>
 		/// Handled = true stops the typed character from reaching the text box.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetKeyPressHandled(object a, bool d)
+		internal static void SetKeyPressHandled(object args, bool value)
 		{
-			((KeyPressEventArgs)a).Handled = d;
+			((KeyPressEventArgs)args).Handled = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ShowControl(object a)
+		internal static void ShowControl(object control)
 		{
-			((Control)a).Show();
+			((Control)control).Show();
 		}
 
 		/// <summary>
 		/// Value outside Minimum..Maximum throws ArgumentOutOfRangeException.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetProgressValue(object a, int d)
+		internal static void SetProgressValue(object progressBar, int value)
 		{
-			((ProgressBar)a).Value = d;
+			((ProgressBar)progressBar).Value = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -249,80 +249,80 @@ namespace 备案批量查询
 		/// Automation Excel starts hidden unless this is set to true.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetExcelVisible(object a, bool d)
+		internal static void SetExcelVisible(object excel, bool value)
 		{
-			((_Application)a).Visible = d;
+			((_Application)excel).Visible = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetExcelWorkbooks(object a)
+		internal static object GetExcelWorkbooks(object excel)
 		{
-			return ((_Application)a).Workbooks;
+			return ((_Application)excel).Workbooks;
 		}
 
 		/// <summary>
 		/// Passing Type.Missing as the template gives a new workbook with default sheets.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object AddExcelWorkbook(object a, object d)
+		internal static object AddExcelWorkbook(object workbooks, object template)
 		{
-			return ((Workbooks)a).Add(d);
+			return ((Workbooks)workbooks).Add(template);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetExcelCells(object a)
+		internal static object GetExcelCells(object excel)
 		{
-			return ((_Application)a).Cells;
+			return ((_Application)excel).Cells;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetColumnHeaderText(object a)
+		internal static object GetColumnHeaderText(object column)
 		{
-			return ((ColumnHeader)a).Text;
+			return ((ColumnHeader)column).Text;
 		}
 
 		/// <summary>
 		/// Excel's Cells indexer is 1-based, so row 1, column 1 is the top-left cell.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetExcelRangeValue(object a, object d, object e, object i)
+		internal static void SetExcelRangeValue(object cells, object row, object column, object value)
 		{
-			((Range)a)[d, e] = i;
+			((Range)cells)[row, column] = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetProgressValue(object a)
+		internal static int GetProgressValue(object progressBar)
 		{
-			return ((ProgressBar)a).Value;
+			return ((ProgressBar)progressBar).Value;
 		}
 
 		/// <summary>
 		/// Null parts become empty strings in the concatenation.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConcatStrings(object a, object d, object e)
+		internal static object ConcatStrings(object first, object second, object third)
 		{
 			return string.Concat(new object[]
 			{
-				a,
-				d,
-				e
+				first,
+				second,
+				third
 			});
 		}
 
 		/// <summary>
-		/// SaveCopyAs writes a copy to d and leaves the open workbook's own path unchanged.
+		/// SaveCopyAs writes a copy to fileName and leaves the open workbook's own path unchanged.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SaveWorkbookCopy(object a, object d)
+		internal static void SaveWorkbookCopy(object workbook, object fileName)
 		{
-			((_Workbook)a).SaveCopyAs(d);
+			((_Workbook)workbook).SaveCopyAs(fileName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void CloseForm(object a)
+		internal static void CloseForm(object form)
 		{
-			((Form)a).Close();
+			((Form)form).Close();
 		}
 
 		/// <summary>
@@ -336,94 +336,94 @@ namespace 备案批量查询
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void WriteText(object a, object d)
+		internal static void WriteText(object writer, object text)
 		{
-			((TextWriter)a).Write((string)d);
+			((TextWriter)writer).Write((string)text);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetDialogTitle(object a, object d)
+		internal static void SetDialogTitle(object dialog, object value)
 		{
-			((FileDialog)a).Title = (string)d;
+			((FileDialog)dialog).Title = (string)value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetDialogFileName(object a, object d)
+		internal static void SetDialogFileName(object dialog, object value)
 		{
-			((FileDialog)a).FileName = (string)d;
+			((FileDialog)dialog).FileName = (string)value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetDialogFilter(object a, object d)
+		internal static void SetDialogFilter(object dialog, object value)
 		{
-			((FileDialog)a).Filter = (string)d;
+			((FileDialog)dialog).Filter = (string)value;
 		}
 
 		/// <summary>
 		/// ShowDialog blocks until the dialog closes. Only DialogResult.OK means a file was picked.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static DialogResult ShowCommonDialog(object a)
+		internal static DialogResult ShowCommonDialog(object dialog)
 		{
-			return ((CommonDialog)a).ShowDialog();
+			return ((CommonDialog)dialog).ShowDialog();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetDialogFileName(object a)
+		internal static object GetDialogFileName(object dialog)
 		{
-			return ((FileDialog)a).FileName;
+			return ((FileDialog)dialog).FileName;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetDialogTag(object a)
+		internal static object GetDialogTag(object dialog)
 		{
-			return ((CommonDialog)a).Tag;
+			return ((CommonDialog)dialog).Tag;
 		}
 
 		/// <summary>
 		/// Convert.ToString(null) returns an empty string, not null.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConvertToText(object a)
+		internal static object ConvertToText(object value)
 		{
-			return Convert.ToString(a);
+			return Convert.ToString(value);
 		}
 
 		/// <summary>
 		/// ToLower follows the current culture's casing rules.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ToLowerText(object a)
+		internal static object ToLowerText(object text)
 		{
-			return ((string)a).ToLower();
+			return ((string)text).ToLower();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetStringLength(object a)
+		internal static int GetStringLength(object text)
 		{
-			return ((string)a).Length;
+			return ((string)text).Length;
 		}
 
 		/// <summary>
-		/// Substring throws if d + e is past the end. For "abc", (1, 2) gives "bc" and (2, 2)
+		/// Substring throws if start + length is past the end. For "abc", (1, 2) gives "bc" and (2, 2)
 		/// throws.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object SubstringOf(object a, int d, int e)
+		internal static object SubstringOf(object text, int start, int length)
 		{
-			return ((string)a).Substring(d, e);
+			return ((string)text).Substring(start, length);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetDialogTag(object a, object d)
+		internal static void SetDialogTag(object dialog, object tag)
 		{
-			((CommonDialog)a).Tag = d;
+			((CommonDialog)dialog).Tag = tag;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetConnectionDataSource(object a)
+		internal static object GetConnectionDataSource(object connection)
 		{
-			return ((DbConnection)a).DataSource;
+			return ((DbConnection)connection).DataSource;
 		}
 
 		/// <summary>
@@ -431,27 +431,27 @@ namespace 备案批量查询
 		/// the first read until Refresh.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static long GetFileLength(object a)
+		internal static long GetFileLength(object file)
 		{
-			return ((FileInfo)a).Length;
+			return ((FileInfo)file).Length;
 		}
 
 		/// <summary>
-		/// This compares ordinally and throws NullReferenceException if a is null.
+		/// This compares ordinally and throws NullReferenceException if first is null.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool StringEquals(object a, object d)
+		internal static bool StringEquals(object first, object second)
 		{
-			return ((string)a).Equals((string)d);
+			return ((string)first).Equals((string)second);
 		}
 
 		/// <summary>
 		/// GetDirectoryName returns null for a root such as "C:\".
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetDirectoryPath(object a)
+		internal static object GetDirectoryPath(object path)
 		{
-			return Path.GetDirectoryName((string)a);
+			return Path.GetDirectoryName((string)path);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -461,21 +461,21 @@ namespace 备案批量查询
 		}
 
 		/// <summary>
-		/// If d is an absolute path, Combine returns d and drops a.
+		/// If second is an absolute path, Combine returns second and drops first.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object CombinePaths(object a, object d)
+		internal static object CombinePaths(object first, object second)
 		{
-			return Path.Combine((string)a, (string)d);
+			return Path.Combine((string)first, (string)second);
 		}
 
 		/// <summary>
-		/// d fills the {0} placeholder. With "{0}.bak" and "x" the result is "x.bak".
+		/// The argument fills the {0} placeholder. With "{0}.bak" and "x" the result is "x.bak".
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object FormatText(object a, object d)
+		internal static object FormatText(object format, object argument)
 		{
-			return string.Format((string)a, d);
+			return string.Format((string)format, argument);
 		}
 
 		/// <summary>
@@ -483,18 +483,18 @@ namespace 备案批量查询
 		/// one. The target file must not already exist.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void CompactAccessDatabase(object a, object d, object e)
+		internal static void CompactAccessDatabase(object engine, object source, object target)
 		{
-			((JetEngineClass)a).CompactDatabase((string)d, (string)e);
+			((JetEngineClass)engine).CompactDatabase((string)source, (string)target);
 		}
 
 		/// <summary>
 		/// File.Delete does not throw when the file is already missing.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void DeleteFile(object a)
+		internal static void DeleteFile(object path)
 		{
-			File.Delete((string)a);
+			File.Delete((string)path);
 		}
 
 		/// <summary>
@@ -502,39 +502,39 @@ namespace 备案批量查询
 		/// path has to be deleted first.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void MoveFile(object a, object d)
+		internal static void MoveFile(object source, object target)
 		{
-			File.Move((string)a, (string)d);
+			File.Move((string)source, (string)target);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object LongToText(long a)
+		internal static object LongToText(long value)
 		{
-			return Convert.ToString(a);
+			return Convert.ToString(value);
 		}
 
 		/// <summary>
 		/// Same rule for arrays: null entries add nothing.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConcatObjectArray(object a)
+		internal static object ConcatObjectArray(object parts)
 		{
-			return string.Concat((object[])a);
+			return string.Concat((object[])parts);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void DisposeObject(object a)
+		internal static void DisposeObject(object disposable)
 		{
-			((IDisposable)a).Dispose();
+			((IDisposable)disposable).Dispose();
 		}
 
 		/// <summary>
 		/// Dispose(true) releases managed components as well as unmanaged ones.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void DisposeForm(object a, bool d)
+		internal static void DisposeForm(object form, bool disposing)
 		{
-			((FormMain)a).Dispose(d);
+			((FormMain)form).Dispose(disposing);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -544,162 +544,162 @@ namespace 备案批量查询
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static Type GetTypeFromHandle(RuntimeTypeHandle a)
+		internal static Type GetTypeFromHandle(RuntimeTypeHandle handle)
 		{
-			return Type.GetTypeFromHandle(a);
+			return Type.GetTypeFromHandle(handle);
 		}
 
 		/// <summary>
 		/// SuspendLayout has to be matched by ResumeLayout, or layout stays frozen.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SuspendControlLayout(object a)
+		internal static void SuspendControlLayout(object control)
 		{
-			((Control)a).SuspendLayout();
+			((Control)control).SuspendLayout();
 		}
 
 		/// <summary>
 		/// BeginInit has to be matched by EndInit before the control is used.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void BeginInitialize(object a)
+		internal static void BeginInitialize(object component)
 		{
-			((ISupportInitialize)a).BeginInit();
+			((ISupportInitialize)component).BeginInit();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SuspendLayoutOfControl(object a)
+		internal static void SuspendLayoutOfControl(object control)
 		{
-			((Control)a).SuspendLayout();
+			((Control)control).SuspendLayout();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddColumnHeaders(object a, object d)
+		internal static void AddColumnHeaders(object columns, object headers)
 		{
-			((ListView.ColumnHeaderCollection)a).AddRange((ColumnHeader[])d);
+			((ListView.ColumnHeaderCollection)columns).AddRange((ColumnHeader[])headers);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetContextMenu(object a, object d)
+		internal static void SetContextMenu(object control, object menu)
 		{
-			((Control)a).ContextMenuStrip = (ContextMenuStrip)d;
+			((Control)control).ContextMenuStrip = (ContextMenuStrip)menu;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetFullRowSelect(object a, bool d)
+		internal static void SetFullRowSelect(object listView, bool value)
 		{
-			((ListView)a).FullRowSelect = d;
+			((ListView)listView).FullRowSelect = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetGridLines(object a, bool d)
+		internal static void SetGridLines(object listView, bool value)
 		{
-			((ListView)a).GridLines = d;
+			((ListView)listView).GridLines = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetHideSelection(object a, bool d)
+		internal static void SetHideSelection(object listView, bool value)
 		{
-			((ListView)a).HideSelection = d;
+			((ListView)listView).HideSelection = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlLocation(object a, System.Drawing.Point d)
+		internal static void SetControlLocation(object control, System.Drawing.Point value)
 		{
-			((Control)a).Location = d;
+			((Control)control).Location = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlName(object a, object d)
+		internal static void SetControlName(object control, object value)
 		{
-			((Control)a).Name = (string)d;
+			((Control)control).Name = (string)value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetShowItemToolTips(object a, bool d)
+		internal static void SetShowItemToolTips(object listView, bool value)
 		{
-			((ListView)a).ShowItemToolTips = d;
+			((ListView)listView).ShowItemToolTips = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlSize(object a, Size d)
+		internal static void SetControlSize(object control, Size value)
 		{
-			((Control)a).Size = d;
+			((Control)control).Size = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetControlTabIndex(object a, int d)
+		internal static void SetControlTabIndex(object control, int value)
 		{
-			((Control)a).TabIndex = d;
+			((Control)control).TabIndex = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetUseCompatibleStateImageBehavior(object a, bool d)
+		internal static void SetUseCompatibleStateImageBehavior(object listView, bool value)
 		{
-			((ListView)a).UseCompatibleStateImageBehavior = d;
+			((ListView)listView).UseCompatibleStateImageBehavior = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetListView(object a, View d)
+		internal static void SetListView(object listView, View value)
 		{
-			((ListView)a).View = d;
+			((ListView)listView).View = value;
 		}
 
 		/// <summary>
 		/// Handlers add up, so attaching the same one twice makes it run twice per click.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddColumnClickHandler(object a, object d)
+		internal static void AddColumnClickHandler(object listView, object handler)
 		{
-			((ListView)a).ColumnClick += (ColumnClickEventHandler)d;
+			((ListView)listView).ColumnClick += (ColumnClickEventHandler)handler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetToolStripItems(object a)
+		internal static object GetToolStripItems(object toolStrip)
 		{
-			return ((ToolStrip)a).Items;
+			return ((ToolStrip)toolStrip).Items;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddToolStripItems(object a, object d)
+		internal static void AddToolStripItems(object items, object newItems)
 		{
-			((ToolStripItemCollection)a).AddRange((ToolStripItem[])d);
+			((ToolStripItemCollection)items).AddRange((ToolStripItem[])newItems);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddOpeningHandler(object a, object d)
+		internal static void AddOpeningHandler(object dropDown, object handler)
 		{
-			((ToolStripDropDown)a).Opening += (CancelEventHandler)d;
+			((ToolStripDropDown)dropDown).Opening += (CancelEventHandler)handler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetToolStripItemName(object a, object d)
+		internal static void SetToolStripItemName(object item, object value)
 		{
-			((ToolStripItem)a).Name = (string)d;
+			((ToolStripItem)item).Name = (string)value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetToolStripItemSize(object a, Size d)
+		internal static void SetToolStripItemSize(object item, Size value)
 		{
-			((ToolStripItem)a).Size = d;
+			((ToolStripItem)item).Size = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetControlControls(object a)
+		internal static object GetControlControls(object control)
 		{
-			return ((Control)a).Controls;
+			return ((Control)control).Controls;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddChildControl(object a, object d)
+		internal static void AddChildControl(object controls, object control)
 		{
-			((Control.ControlCollection)a).Add((Control)d);
+			((Control.ControlCollection)controls).Add((Control)control);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetGroupBoxTabStop(object a, bool d)
+		internal static void SetGroupBoxTabStop(object groupBox, bool value)
 		{
-			((System.Windows.Forms.GroupBox)a).TabStop = d;
+			((System.Windows.Forms.GroupBox)groupBox).TabStop = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -709,9 +709,9 @@ namespace 备案批量查询
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetToolStripItemImage(object a, object d)
+		internal static void SetToolStripItemImage(object item, object image)
 		{
-			((ToolStripItem)a).Image = (Image)d;
+			((ToolStripItem)item).Image = (Image)image;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -757,15 +757,15 @@ namespace 备案批量查询
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddKeyPressHandler(object a, object d)
+		internal static void AddKeyPressHandler(object host, object handler)
 		{
-			((ToolStripControlHost)a).KeyPress += (KeyPressEventHandler)d;
+			((ToolStripControlHost)host).KeyPress += (KeyPressEventHandler)handler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddTextChangedHandler(object a, object d)
+		internal static void AddTextChangedHandler(object item, object handler)
 		{
-			((ToolStripItem)a).TextChanged += (EventHandler)d;
+			((ToolStripItem)item).TextChanged += (EventHandler)handler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -781,27 +781,27 @@ namespace 备案批量查询
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetComboBoxDropDownStyle(object a, ComboBoxStyle d)
+		internal static void SetComboBoxDropDownStyle(object comboBox, ComboBoxStyle value)
 		{
-			((ToolStripComboBox)a).DropDownStyle = d;
+			((ToolStripComboBox)comboBox).DropDownStyle = value;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetComboBoxItems(object a)
+		internal static object GetComboBoxItems(object comboBox)
 		{
-			return ((ToolStripComboBox)a).Items;
+			return ((ToolStripComboBox)comboBox).Items;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddComboBoxItems(object a, object d)
+		internal static void AddComboBoxItems(object items, object newItems)
 		{
-			((ComboBox.ObjectCollection)a).AddRange((object[])d);
+			((ComboBox.ObjectCollection)items).AddRange((object[])newItems);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddSelectedIndexChangedHandler(object a, object d)
+		internal static void AddSelectedIndexChangedHandler(object comboBox, object handler)
 		{
-			((ToolStripComboBox)a).SelectedIndexChanged += (EventHandler)d;
+			((ToolStripComboBox)comboBox).SelectedIndexChanged += (EventHandler)handler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
