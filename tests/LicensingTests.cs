@@ -241,7 +241,7 @@ namespace BeiAn.Tests
             Assert.Equal(BigInteger.ModPow(A, B, M), Big((BigNumber)CipherTransform.ModularPow(a, b, m)));
             Assert.Equal(A << 45, Big(a << 45));
             Assert.Equal(A >> 37, Big(a >> 37));
-            BigNumber[] division = (BigNumber[])Kernel("IndexArray", a, b);
+            BigNumber[] division = (BigNumber[])Kernel("DivideWithRemainder", a, b);
             Assert.Equal(A / B, Big(division[0]));
             Assert.Equal(A % B, Big(division[1]));
             Assert.True(a >= b && b <= a && a != b && a == Num(A) && !(b >= a));
@@ -255,11 +255,11 @@ namespace BeiAn.Tests
         [Fact]
         public void ModularInverseMatchesAndRefusesCommonFactors()
         {
-            BigNumber inverse = (BigNumber)Kernel("EvaluatePower", Num(B), Num(M));
+            BigNumber inverse = (BigNumber)Kernel("BigModularInverse", Num(B), Num(M));
             Assert.Equal(BigInteger.One, B * Big(inverse) % M);
-            Assert.Equal(BigInteger.Parse("5"), Big((BigNumber)Kernel("EvaluatePower", (BigNumber)3, (BigNumber)7)));
+            Assert.Equal(BigInteger.Parse("5"), Big((BigNumber)Kernel("BigModularInverse", (BigNumber)3, (BigNumber)7)));
             Assert.Equal(0u, (uint)Kernel("ModularInverse", (BigNumber)6, 9u));
-            Assert.Throws<ArithmeticException>(() => Kernel("EvaluatePower", (BigNumber)6, Num(BigInteger.Pow(2, 80))));
+            Assert.Throws<ArithmeticException>(() => Kernel("BigModularInverse", (BigNumber)6, Num(BigInteger.Pow(2, 80))));
         }
     }
 

@@ -61,18 +61,18 @@ namespace App.Diagnostics {
                 return false;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static int GetListCount(object a)
+            internal static int GetListCount(object list)
             {
                 // The cast requires an ArrayList. Any other type throws InvalidCastException, and
                 // null throws NullReferenceException.
-                return ((ArrayList)a).Count;
+                return ((ArrayList)list).Count;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object GetListItem(object a, int d)
+            internal static object GetListItem(object list, int index)
             {
-                // The ArrayList indexer throws ArgumentOutOfRangeException for d outside 0 to
+                // The ArrayList indexer throws ArgumentOutOfRangeException for an index outside 0 to
                 // Count - 1.
-                return ((ArrayList)a)[d];
+                return ((ArrayList)list)[index];
             }
         }
         /// <summary>

@@ -10,16 +10,17 @@ namespace App.Diagnostics
         {
             /// <summary>
             /// Extended Euclid kept in unsigned arithmetic. previous and current stay non-negative,
-            /// and the sign alternation is handled by returning either current or d - previous. The
-            /// result is 0 when a has no inverse modulo d, including when a reduces to 0. Example:
-            /// a = 3, d = 7 gives previous = 7 / 3 * 1 = 2, then divisor becomes 1, so the result
-            /// is 7 - 2 = 5, and 3 * 5 = 15 ≡ 1 (mod 7).
+            /// and the sign alternation is handled by returning either current or
+            /// modulus - previous. The result is 0 when number has no inverse modulo modulus,
+            /// including when it reduces to 0. Example: number = 3, modulus = 7 gives
+            /// previous = 7 / 3 * 1 = 2, then divisor becomes 1, so the result is 7 - 2 = 5, and
+            /// 3 * 5 = 15 ≡ 1 (mod 7).
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public static uint ModularInverse(object a, uint d)
+            public static uint ModularInverse(object number, uint modulus)
             {
-                uint divisor = d;
-                uint remainder = ReduceModulo(a, d);
+                uint divisor = modulus;
+                uint remainder = ReduceModulo(number, modulus);
                 uint previous = 0u;
                 uint current = 1u;
                 while (remainder != 0u)
@@ -41,8 +42,8 @@ namespace App.Diagnostics
                     if (divisor == 1u)
                     {
                         // An odd number of steps leaves the coefficient with a negative sign, so
-                        // it is mirrored into the range [0, d).
-                        return d - previous;
+                        // it is mirrored into the range [0, modulus).
+                        return modulus - previous;
                     }
                     current += remainder / divisor * previous;
                     remainder %= divisor;
@@ -51,18 +52,18 @@ namespace App.Diagnostics
             }
 
             /// <summary>
-            /// Extended Euclid over BigNumber, solving for the inverse of a modulo d. It throws
+            /// Extended Euclid over BigNumber, solving for the inverse of number modulo modulus. It throws
             /// ArithmeticException when the gcd is not 1.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public static BigNumber EvaluatePower(object a, object d)
+            public static BigNumber BigModularInverse(object number, object modulusValue)
             {
-                BigNumber modulus = (BigNumber)d;
+                BigNumber modulus = (BigNumber)modulusValue;
                 // A single-limb modulus takes the faster uint path. That path signals "no inverse"
                 // by returning 0 rather than by throwing.
                 if (modulus.Length == 1u)
                 {
-                    return (BigNumber)BoxUInt(ComputeModularInverse(a, ((uint[])modulus.Digits)[0]));
+                    return (BigNumber)BoxUInt(ComputeModularInverse(number, ((uint[])modulus.Digits)[0]));
                 }
                 // coefficients and quotients hold only the last two values. The coefficient update
                 // lags two steps behind the division, which is why it is skipped while step is 0
@@ -76,7 +77,7 @@ namespace App.Diagnostics
                 remainders[1] = (BigNumber)BoxInt(0);
                 int step = 0;
                 BigNumber dividend = modulus;
-                BigNumber divisor = (BigNumber)a;
+                BigNumber divisor = (BigNumber)number;
                 BigNumberOperation operation = new BigNumberOperation(modulus);
                 while (IsNotEqual(divisor, 0u))
                 {
@@ -84,13 +85,13 @@ namespace App.Diagnostics
                     {
                         // The update combines the older coefficient with the newer one times the
                         // quotient from two divisions back, then shifts the pair.
-                        BigNumber next = (BigNumber)InvokeTransform(operation, coefficients[0], Multiply(coefficients[1], quotients[0]));
+                        BigNumber next = (BigNumber)SubtractModulo(operation, coefficients[0], Multiply(coefficients[1], quotients[0]));
                         coefficients[0] = coefficients[1];
                         coefficients[1] = next;
                     }
                     // Element 0 of the result is used as the quotient and element 1 as the
                     // remainder.
-                    BigNumber[] division = (BigNumber[])IndexArray(dividend, divisor);
+                    BigNumber[] division = (BigNumber[])DivideWithRemainder(dividend, divisor);
                     quotients[0] = quotients[1];
                     quotients[1] = division[0];
                     remainders[0] = remainders[1];
@@ -107,7 +108,7 @@ namespace App.Diagnostics
                 }
                 // The last coefficient step is applied once more because the loop stops before
                 // computing it.
-                return (BigNumber)InvokeTransform(operation, coefficients[0], Multiply(coefficients[1], quotients[0]));
+                return (BigNumber)SubtractModulo(operation, coefficients[0], Multiply(coefficients[1], quotients[0]));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -117,9 +118,9 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void FinalizeValue(object a)
+            internal static void NormalizeNumber(object number)
             {
-                ((BigNumber)a).Normalize();
+                ((BigNumber)number).Normalize();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -135,87 +136,87 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object BoxUInt(uint a)
+            internal static object BoxUInt(uint value)
             {
-                return (BigNumber)a;
+                return (BigNumber)value;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static ComputeResult ComputeEntry(object a, object d)
+            internal static ComputeResult CompareNumbers(object first, object second)
             {
-                return Compare(a, d);
+                return Compare(first, second);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object BoxInt(int a)
+            internal static object BoxInt(int value)
             {
-                return (BigNumber)a;
+                return (BigNumber)value;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object ApplyNative(object a, uint d)
+            internal static object DivideByUInt(object dividend, uint divisor)
             {
-                return DivideByDigit(a, d);
+                return DivideByDigit(dividend, divisor);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object ShiftLeft(object a, int d)
+            internal static object ShiftLeft(object number, int shift)
             {
-                return (BigNumber)a << d;
+                return (BigNumber)number << shift;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object ShiftRight(object a, int d)
+            internal static object ShiftRight(object number, int shift)
             {
-                return (BigNumber)a >> d;
+                return (BigNumber)number >> shift;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object Modulus(object a, object d)
+            internal static object Modulus(object number, object modulus)
             {
-                return (BigNumber)a % (BigNumber)d;
+                return (BigNumber)number % (BigNumber)modulus;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static bool IsEqual(object a, uint d)
+            internal static bool IsEqual(object number, uint value)
             {
-                return (BigNumber)a == d;
+                return (BigNumber)number == value;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static uint ReduceModulo(object a, uint d)
+            internal static uint ReduceModulo(object number, uint modulus)
             {
-                return (BigNumber)a % d;
+                return (BigNumber)number % modulus;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static uint ComputeModularInverse(object a, uint d)
+            internal static uint ComputeModularInverse(object number, uint modulus)
             {
-                return ModularInverse(a, d);
+                return ModularInverse(number, modulus);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object Multiply(object a, object d)
+            internal static object Multiply(object first, object second)
             {
-                return (BigNumber)a * (BigNumber)d;
+                return (BigNumber)first * (BigNumber)second;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object InvokeTransform(object a, object d, object e)
+            internal static object SubtractModulo(object operation, object first, object second)
             {
-                return ((BigNumberOperation)a).Subtract((BigNumber)d, (BigNumber)e);
+                return ((BigNumberOperation)operation).Subtract((BigNumber)first, (BigNumber)second);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object IndexArray(object a, object d)
+            internal static object DivideWithRemainder(object dividend, object divisor)
             {
-                return Divide(a, d);
+                return Divide(dividend, divisor);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static bool IsNotEqual(object a, uint d)
+            internal static bool IsNotEqual(object number, uint value)
             {
-                return (BigNumber)a != d;
+                return (BigNumber)number != value;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -296,51 +297,51 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static Type ToSystemType(RuntimeTypeHandle a)
+            internal static Type ToSystemType(RuntimeTypeHandle handle)
             {
-                return Type.GetTypeFromHandle(a);
+                return Type.GetTypeFromHandle(handle);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static int GetStructSize(Type a)
+            internal static int GetStructSize(Type type)
             {
-                return Marshal.SizeOf(a);
+                return Marshal.SizeOf(type);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static nint AllocateNative(nint a)
+            internal static nint AllocateNative(nint size)
             {
-                return Marshal.AllocHGlobal(a);
+                return Marshal.AllocHGlobal(size);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static nint ReallocateNative(nint a, nint d)
+            internal static nint ReallocateNative(nint pointer, nint size)
             {
-                return Marshal.ReAllocHGlobal(a, d);
+                return Marshal.ReAllocHGlobal(pointer, size);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object ReadStructure(nint a, Type d)
+            internal static object ReadStructure(nint pointer, Type type)
             {
-                return Marshal.PtrToStructure(a, d);
+                return Marshal.PtrToStructure(pointer, type);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object ConcatStrings(object a, object d)
+            internal static object ConcatStrings(object first, object second)
             {
-                return (string)a + (string)d;
+                return (string)first + (string)second;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void FreeNative(nint a)
+            internal static void FreeNative(nint pointer)
             {
-                Marshal.FreeHGlobal(a);
+                Marshal.FreeHGlobal(pointer);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static bool IsSameString(object a, object d)
+            internal static bool IsSameString(object first, object second)
             {
-                return (string)a == (string)d;
+                return (string)first == (string)second;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

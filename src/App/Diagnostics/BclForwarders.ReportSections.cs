@@ -11,54 +11,54 @@ namespace App.Diagnostics
         internal sealed partial class ReportSection
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static int AddItem(object a, object d)
+            internal static int AddItem(object list, object item)
             {
                 // Returns the index at which the item was stored, which is the previous count.
-                return ((ArrayList)a).Add(d);
+                return ((ArrayList)list).Add(item);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static int GetItemCount(object a)
+            internal static int GetItemCount(object list)
             {
-                return ((ArrayList)a).Count;
+                return ((ArrayList)list).Count;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void CopyItemsTo(object a, object d, int e)
+            internal static void CopyItemsTo(object list, object array, int index)
             {
-                ((ArrayList)a).CopyTo((Array)d, e);
+                ((ArrayList)list).CopyTo((Array)array, index);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void WriteField(object a, object d)
+            internal static void WriteField(object writer, object text)
             {
-                ((RecordWriter)a).WriteLine((string)d);
+                ((RecordWriter)writer).WriteLine((string)text);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void WriteRaw(object a, object d)
+            internal static void WriteRaw(object writer, object text)
             {
-                ((RecordWriter)a).Write((string)d);
+                ((RecordWriter)writer).Write((string)text);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void AddToTable(object a, object d, object e)
+            internal static void AddToTable(object table, object key, object value)
             {
-                ((FieldTable)a).Add(d, e);
+                ((FieldTable)table).Add(key, value);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object Concatenate(object a, object d)
+            internal static object Concatenate(object first, object second)
             {
                 // String.Concat on objects treats a null argument as an empty string, so this
                 // never throws for null.
-                return string.Concat(a, d);
+                return string.Concat(first, second);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void RemoveKey(object a, object d)
+            internal static void RemoveKey(object table, object key)
             {
-                ((FieldTable)a).Remove(d);
+                ((FieldTable)table).Remove(key);
             }
         }
 
@@ -121,7 +121,7 @@ namespace App.Diagnostics
                 // Sections are keyed by the value taken from the section itself. A second section
                 // with the same key is rejected before the insert, so the table never holds
                 // duplicates.
-                if (ContainsEntry(store, GetValue(a)))
+                if (ContainsEntry(store, GetSectionName(a)))
                 {
                     throw new ArgumentException(StringResources.StringLookup.GetString(33262));
                 }
@@ -129,7 +129,7 @@ namespace App.Diagnostics
                 // The key is read from the section at insert time only. Changing that value
                 // afterwards does not re-key the entry, so Remove2 and the string indexer still
                 // use the old key.
-                InsertEntry(store, GetValue(a), a);
+                InsertEntry(store, GetSectionName(a), a);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -168,75 +168,75 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object GetRowAt(object a, int d)
+            internal static object GetRowAt(object table, int index)
             {
-                return ((FieldTable)a).ValueAt(d);
+                return ((FieldTable)table).ValueAt(index);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object GetEntry(object a, object d)
+            internal static object GetEntry(object table, object key)
             {
-                return ((FieldTable)a)[d];
+                return ((FieldTable)table)[key];
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static int GetCount(object a)
+            internal static int GetCount(object table)
             {
-                return ((FieldTable)a).Count;
+                return ((FieldTable)table).Count;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object GetSyncRoot(object a)
+            internal static object GetSyncRoot(object table)
             {
-                return ((FieldTable)a).SyncRoot;
+                return ((FieldTable)table).SyncRoot;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static bool GetIsSynchronized(object a)
+            internal static bool GetIsSynchronized(object table)
             {
-                return ((FieldTable)a).IsSynchronized;
+                return ((FieldTable)table).IsSynchronized;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static bool ContainsEntry(object a, object d)
+            internal static bool ContainsEntry(object table, object key)
             {
-                return ((FieldTable)a).Contains(d);
+                return ((FieldTable)table).Contains(key);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object GetValue(object a)
+            internal static object GetSectionName(object section)
             {
-                return ((ReportSection)a).GetName();
+                return ((ReportSection)section).GetName();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void InsertEntry(object a, object d, object e)
+            internal static void InsertEntry(object table, object key, object value)
             {
-                ((FieldTable)a).Add(d, e);
+                ((FieldTable)table).Add(key, value);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void RemoveEntry(object a, object d)
+            internal static void RemoveEntry(object table, object key)
             {
-                ((FieldTable)a).Remove(d);
+                ((FieldTable)table).Remove(key);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void CopyEntriesTo(object a, object d, int e)
+            internal static void CopyEntriesTo(object table, object array, int index)
             {
-                ((FieldTable)a).CopyTo((Array)d, e);
+                ((FieldTable)table).CopyTo((Array)array, index);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static void CopyCollectionTo(object a, object d, int e)
+            internal static void CopyCollectionTo(object collection, object array, int index)
             {
-                ((ICollection)a).CopyTo((Array)d, e);
+                ((ICollection)collection).CopyTo((Array)array, index);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object GetEnumeratorOf(object a)
+            internal static object GetEnumeratorOf(object table)
             {
-                return ((FieldTable)a).GetEnumerator2();
+                return ((FieldTable)table).GetEnumerator2();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -171,27 +171,27 @@ namespace App.Diagnostics
         private sealed partial class DynamicMath
         {
             /// <summary>
-            /// Compares a with d.
+            /// Compares first with second.
             /// </summary>
-            public static ComputeResult Compare(object a, object d)
+            public static ComputeResult Compare(object first, object second)
             {
-                return (ComputeResult)Math.Sign(((BigNumber)a).ToBigInteger().CompareTo(((BigNumber)d).ToBigInteger()));
+                return (ComputeResult)Math.Sign(((BigNumber)first).ToBigInteger().CompareTo(((BigNumber)second).ToBigInteger()));
             }
 
             /// <summary>
             /// Division with remainder: element 0 is the quotient and element 1 the remainder.
             /// </summary>
-            public static BigNumber[] Divide(object a, object d)
+            public static BigNumber[] Divide(object dividend, object divisor)
             {
                 BigInteger remainder;
-                BigInteger quotient = BigInteger.DivRem(((BigNumber)a).ToBigInteger(), ((BigNumber)d).ToBigInteger(), out remainder);
+                BigInteger quotient = BigInteger.DivRem(((BigNumber)dividend).ToBigInteger(), ((BigNumber)divisor).ToBigInteger(), out remainder);
                 return new BigNumber[2] { BigNumber.FromBigInteger(quotient), BigNumber.FromBigInteger(remainder) };
             }
 
             // The same division by a single digit.
-            public static BigNumber[] DivideByDigit(object a, uint d)
+            public static BigNumber[] DivideByDigit(object dividend, uint divisor)
             {
-                return Divide(a, (BigNumber)d);
+                return Divide(dividend, (BigNumber)divisor);
             }
         }
     }
