@@ -122,9 +122,9 @@ namespace BeiAn.Tests
         [Fact]
         public void Crc32RunsOnUntilReset()
         {
-            Crc32.Reset2();
+            Crc32.Reset();
             Assert.Equal(0xCBF43926u, BitConverter.ToUInt32((byte[])Crc32.ComputeHashOfAscii("123456789"), 0));
-            Crc32.Reset2();
+            Crc32.Reset();
             Crc32.ComputeHashOfAscii("12345");
             Assert.Equal(0xCBF43926u, BitConverter.ToUInt32((byte[])Crc32.ComputeHashOfAscii("6789"), 0));
         }
@@ -355,7 +355,7 @@ namespace BeiAn.Tests
             Assert.Contains("  ", output);
             Assert.DoesNotContain("   ", output);
             Assert.Throws<ArgumentException>(() => writer.SetIndent(-1));
-            writer.Close2();
+            writer.Close();
             Assert.Throws<InvalidOperationException>(() => writer.WriteValue("late"));
         }
 
@@ -366,13 +366,13 @@ namespace BeiAn.Tests
             string[] names = { "zeta", "alpha", "mid" };
             foreach (string name in names)
             {
-                sections.Add2(new ReportSection(name));
+                sections.Add(new ReportSection(name));
             }
             // A section's name is the key it is kept under.
             Assert.Equal(names, sections.Cast<DictionaryEntry>().Select(entry => ((ReportSection)entry.Value).GetName()));
             Assert.Equal("alpha", sections[1].GetName());
             Assert.Equal("mid", sections["mid"].GetName());
-            Assert.Throws<ArgumentException>(() => sections.Add2(new ReportSection("zeta")));
+            Assert.Throws<ArgumentException>(() => sections.Add(new ReportSection("zeta")));
 
             ReportSection section = sections[0];
             ReportSection.AddToTable(section.entries, "b", 1);

@@ -370,7 +370,7 @@ internal sealed partial class BclForwarders
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void RemoveAt2(int index)
+        public void RemoveAt(int index)
         {
             if (index >= Count)
             {
@@ -385,7 +385,7 @@ internal sealed partial class BclForwarders
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public IEnumerator GetEnumerator2()
+        public IEnumerator GetEntryEnumerator()
         {
             // The enumerator reads the same ArrayList by position, so changes made while
             // enumerating change what it returns.

@@ -116,7 +116,7 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void Add2(ReportSection a)
+            public void Add(ReportSection a)
             {
                 // Sections are keyed by the value taken from the section itself. A second section
                 // with the same key is rejected before the insert, so the table never holds
@@ -127,13 +127,13 @@ namespace App.Diagnostics
                 }
 
                 // The key is read from the section at insert time only. Changing that value
-                // afterwards does not re-key the entry, so Remove2 and the string indexer still
+                // afterwards does not re-key the entry, so Remove and the string indexer still
                 // use the old key.
                 InsertEntry(store, GetSectionName(a), a);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void Remove2(string a)
+            public void Remove(string a)
             {
                 RemoveEntry(store, a);
             }
@@ -236,7 +236,7 @@ namespace App.Diagnostics
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object GetEnumeratorOf(object table)
             {
-                return ((FieldTable)table).GetEnumerator2();
+                return ((FieldTable)table).GetEntryEnumerator();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -359,7 +359,7 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void Close2()
+            public void Close()
             {
                 // After this call every write method throws, because each one starts with
                 // EnsureNotClosed. Flush and ToString do not check the state and still reach the

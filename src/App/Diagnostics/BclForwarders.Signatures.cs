@@ -154,7 +154,7 @@ namespace App.Diagnostics
             public byte[] ComputeHashBlock(byte[] data, HashAlgorithm algorithm)
             {
                 PaddingScheme scheme = GetPaddingMode(algorithm);
-                byte[] hash = (byte[])ComputeHash3(algorithm, data);
+                byte[] hash = (byte[])ComputeHash(algorithm, data);
                 byte[] result = EncryptWithPaddingScheme(hash, scheme);
                 return result;
             }
@@ -167,7 +167,7 @@ namespace App.Diagnostics
             public bool VerifyDataSignature(byte[] data, HashAlgorithm algorithm, byte[] signature)
             {
                 PaddingScheme scheme = GetPaddingMode(algorithm);
-                byte[] hash = (byte[])ComputeHash3(algorithm, data);
+                byte[] hash = (byte[])ComputeHash(algorithm, data);
                 return VerifyDecodedSignature(hash, signature, scheme);
             }
 
@@ -443,7 +443,7 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            internal static object ComputeHash3(object algorithm, object data)
+            internal static object ComputeHash(object algorithm, object data)
             {
                 return ((HashAlgorithm)algorithm).ComputeHash((byte[])data);
             }

@@ -235,7 +235,7 @@ namespace App.Diagnostics
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void ResetProvider()
 			{
-				BclForwarders.Crc32.Reset2();
+				BclForwarders.Crc32.Reset();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -108,13 +108,13 @@ namespace App.Diagnostics
 
         /// <summary>
         /// CRC-32 (the IEEE polynomial) over ASCII text. The register runs on across calls until
-        /// Reset2 starts it afresh; the result is its complement, low byte first.
+        /// Reset starts it afresh; the result is its complement, low byte first.
         /// </summary>
         internal static class Crc32
         {
             private static uint register = uint.MaxValue;
 
-            internal static void Reset2()
+            internal static void Reset()
             {
                 register = uint.MaxValue;
             }

@@ -61,7 +61,7 @@ namespace App.Diagnostics {
 				return result;
 			}
 
-			public void Close3() {
+			public void Close() {
 				CommitField();
 				token = TokenKind.Closed;
 				if (source != null) {
