@@ -337,11 +337,11 @@ namespace BeiAn.Tests
         {
             StringWriter text = new StringWriter();
             CsvWriter writer = new CsvWriter(text);
-            writer.WriteHeader("intro");
+            writer.WriteComment("intro");
             Assert.Throws<InvalidOperationException>(() => writer.WriteAssignment("early", "x"));
             writer.SetIndent(4);
             writer.SetIndent(2);
-            writer.WriteValue("main");
+            writer.WriteSection("main");
             writer.WriteAssignment("colour", "blue");
             writer.WriteEntry("size", "large", "remark");
             writer.WriteEmptyLine();
@@ -356,7 +356,7 @@ namespace BeiAn.Tests
             Assert.DoesNotContain("   ", output);
             Assert.Throws<ArgumentException>(() => writer.SetIndent(-1));
             writer.Close();
-            Assert.Throws<InvalidOperationException>(() => writer.WriteValue("late"));
+            Assert.Throws<InvalidOperationException>(() => writer.WriteSection("late"));
         }
 
         [Fact]

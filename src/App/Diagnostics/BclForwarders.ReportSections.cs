@@ -116,12 +116,12 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void Add(ReportSection a)
+            public void Add(ReportSection section)
             {
                 // Sections are keyed by the value taken from the section itself. A second section
                 // with the same key is rejected before the insert, so the table never holds
                 // duplicates.
-                if (ContainsEntry(store, GetSectionName(a)))
+                if (ContainsEntry(store, GetSectionName(section)))
                 {
                     throw new ArgumentException(StringResources.StringLookup.GetString(33262));
                 }
@@ -129,27 +129,27 @@ namespace App.Diagnostics
                 // The key is read from the section at insert time only. Changing that value
                 // afterwards does not re-key the entry, so Remove and the string indexer still
                 // use the old key.
-                InsertEntry(store, GetSectionName(a), a);
+                InsertEntry(store, GetSectionName(section), section);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void Remove(string a)
+            public void Remove(string name)
             {
-                RemoveEntry(store, a);
+                RemoveEntry(store, name);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void CopyTo(Array a, int d)
+            public void CopyTo(Array array, int index)
             {
-                CopyEntriesTo(store, a, d);
+                CopyEntriesTo(store, array, index);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void CopyToArray(ReportSection[] a, int d)
+            public void CopyToArray(ReportSection[] array, int index)
             {
                 // This goes through the ICollection interface of the table, which is the same copy
                 // as CopyTo but typed for a section array.
-                CopyCollectionTo(store, a, d);
+                CopyCollectionTo(store, array, index);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -268,21 +268,21 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void SetIndent(int a)
+            public void SetIndent(int value)
             {
                 // Negative indents are rejected before the field changes, so a failed call leaves
                 // both the indent and its cached prefix untouched.
-                if (a < 0)
+                if (value < 0)
                 {
                     throw new ArgumentException(StringResources.StringLookup.GetString(33316));
                 }
 
-                indent = a;
+                indent = value;
                 // The cached indent prefix is rebuilt in full on each change rather than adjusted.
                 // For example, setting 4 after 2 clears the buffer and appends four spaces, so the
                 // buffer length always equals the indent.
                 RemoveRange(buffer, 0, GetBuilderLength(buffer));
-                for (int num = 0; num < a; num++)
+                for (int num = 0; num < value; num++)
                 {
                     AppendChar(buffer, ' ');
                 }
@@ -295,9 +295,9 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void SetAlwaysQuote(bool a)
+            public void SetAlwaysQuote(bool value)
             {
-                alwaysQuote = a;
+                alwaysQuote = value;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -313,9 +313,9 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void SetDelimiter(char a)
+            public void SetDelimiter(char value)
             {
-                delimiter = a;
+                delimiter = value;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -325,9 +325,9 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void SetMarker(char a)
+            public void SetMarker(char value)
             {
-                marker = a;
+                marker = value;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -381,23 +381,23 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void WriteValue(string a)
+            public void WriteSection(string name)
             {
                 EnsureNotClosed();
                 state = WriterState.Section;
-                WriteSuffixed((string)Concat3(StringResources.StringLookup.GetString(33382), a, StringResources.StringLookup.GetString(33388)));
+                WriteSuffixed((string)Concat3(StringResources.StringLookup.GetString(33382), name, StringResources.StringLookup.GetString(33388)));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void WriteKeyValue(string a, string d)
+            public void WriteSectionWithComment(string name, string comment)
             {
                 EnsureNotClosed();
                 state = WriterState.Section;
-                WriteSuffixed((string)Concat4(StringResources.StringLookup.GetString(33394), a, StringResources.StringLookup.GetString(33400), BuildLine(d)));
+                WriteSuffixed((string)Concat4(StringResources.StringLookup.GetString(33394), name, StringResources.StringLookup.GetString(33400), BuildLine(comment)));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void WriteAssignment(string a, string d)
+            public void WriteAssignment(string key, string value)
             {
                 EnsureCanWrite();
                 // The key, the marker and the value are joined with separator strings into one
@@ -405,29 +405,29 @@ namespace App.Diagnostics
                 // writing.
                 object[] array = new object[5]
                 {
-                        a,
+                        key,
                         StringResources.StringLookup.GetString(33406),
                         marker,
                         StringResources.StringLookup.GetString(33412),
-                        Quote(d)
+                        Quote(value)
                 };
                 WriteSuffixed((string)ConcatAll(array));
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void WriteEntry(string a, string d, string e)
+            public void WriteEntry(string key, string value, string comment)
             {
                 EnsureCanWrite();
                 // This is the same layout as WriteAssignment, with a trailing part built from the
-                // third argument and appended after the quoted value.
+                // comment and appended after the quoted value.
                 object[] array = new object[6]
                 {
-                        a,
+                        key,
                         StringResources.StringLookup.GetString(33418),
                         marker,
                         StringResources.StringLookup.GetString(33424),
-                        Quote(d),
-                        BuildLine(e)
+                        Quote(value),
+                        BuildLine(comment)
                 };
                 WriteSuffixed((string)ConcatAll(array));
             }
@@ -448,7 +448,7 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void WriteHeader(string a)
+            public void WriteComment(string text)
             {
                 EnsureNotClosed();
                 // Comment lines keep the writer in the pre-section phase. Entries written after
@@ -460,9 +460,9 @@ namespace App.Diagnostics
 
                 // A null comment text writes an empty line instead of a delimiter-prefixed line,
                 // so a null argument never throws here.
-                if (a != null)
+                if (text != null)
                 {
-                    WriteSuffixed((string)ConcatObjects((object)delimiter, StringResources.StringLookup.GetString(33430), a));
+                    WriteSuffixed((string)ConcatObjects((object)delimiter, StringResources.StringLookup.GetString(33430), text));
                 }
                 else
                 {
@@ -477,7 +477,7 @@ namespace App.Diagnostics
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected virtual void Dispose(bool a)
+            protected virtual void Dispose(bool disposing)
             {
                 // Repeated Dispose calls are no-ops after the first. The target is still closed on
                 // that first call even when the argument is false.
@@ -496,14 +496,14 @@ namespace App.Diagnostics
 
                 disposed = true;
                 // This step runs only for an explicit Dispose, not when the argument is false.
-                if (a)
+                if (disposing)
                 {
                     SuppressFinalization(this);
                 }
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            private string Quote(string a)
+            private string Quote(string value)
             {
                 string result;
                 // With quoting on, the value is wrapped in double quotes before the shared
@@ -511,11 +511,11 @@ namespace App.Diagnostics
                 // value goes through it unchanged.
                 if (alwaysQuote)
                 {
-                    result = RemoveToken((string)ConcatObjects((object)'\"', a, (object)'\"'));
+                    result = RemoveToken((string)ConcatObjects((object)'\"', value, (object)'\"'));
                 }
                 else
                 {
-                    result = RemoveToken(a);
+                    result = RemoveToken(value);
                 }
 
                 return result;
@@ -525,8 +525,8 @@ namespace App.Diagnostics
             private void EnsureCanWrite()
             {
                 // Every entry write must come after a section header. Start and Comments both
-                // throw here, so only Section passes; WriteValue and WriteKeyValue are the only
-                // calls shown that move the state to Section.
+                // throw here, so only Section passes; WriteSection and WriteSectionWithComment are
+                // the only calls shown that move the state to Section.
                 EnsureNotClosed();
                 switch (state)
                 {
