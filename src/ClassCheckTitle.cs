@@ -10,7 +10,7 @@ namespace 备案批量查询
 		/// </summary>
 		public static string CheckTitle(object sDomain)
 		{
-			return GetTitle(new ClassGetHtmlCode().GetHtmlCode("http://" + (string)sDomain, ""));
+			return GetTitle(new ClassGetHtmlCode().GetHtmlCode("http://" + sDomain, ""));
 		}
 
 		internal static string GetTitle(string sHtml)
