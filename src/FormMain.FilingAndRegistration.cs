@@ -1,11 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using System.Threading;
-using Excel = Microsoft.Office.Interop.Excel;
-using System.Reflection;
-using 备案批量查询;
 
 namespace 备案批量查询
 {

@@ -1,9 +1,6 @@
 using System;
-using System.Linq;
 using System.Windows.Forms;
-using System.Management;
 using System.Data.OleDb;
-using System.Diagnostics;
 using System.Runtime.CompilerServices;
 
 namespace 备案批量查询
