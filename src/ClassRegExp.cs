@@ -19,27 +19,19 @@ namespace 备案批量查询
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static ArrayList GetExpStringArray(object sString, object sExpStr)
 		{
-			MatchCollection MyMatchCollection = null;
-			Regex MyRegExp = null;
-			ArrayList MyRArray = null;
-			int I = 0;
-			
-			ArrayList functionReturnValue = default(ArrayList);
 			// Singleline lets "." cross line breaks, so one pattern can span several lines of a
 			// fetched page; IgnoreCase makes tag names match in any case. Compiled builds a new
 			// regex on every call.
-			MyRegExp = new Regex((string)sExpStr, RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline);
-			MyMatchCollection = MyRegExp.Matches((string)sString);
-			MyRArray = new ArrayList();
-			for (I = 0; I < MyMatchCollection.Count; I++)
+			Regex MyRegExp = new Regex((string)sExpStr, RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline);
+			MatchCollection MyMatchCollection = MyRegExp.Matches((string)sString);
+			ArrayList MyRArray = new ArrayList();
+			for (int I = 0; I < MyMatchCollection.Count; I++)
 			{
 				// Stores the whole match, not a capture group; no match gives an empty list, never
 				// null.
 				MyRArray.Add(MyMatchCollection[I].Value);
 			}
-			functionReturnValue = MyRArray;
-			
-			return functionReturnValue;
+			return MyRArray;
 		}
 		
 		
@@ -55,32 +47,23 @@ namespace 备案批量查询
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string GetExpString(object sString, object sExpStr)
 		{
-			Match MyMather = null;
-			Regex MyRegExp = null;
-			string functionReturnValue = "";
-			
-			
-			MyRegExp = new Regex((string)sExpStr, RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline);
-			
-			MyMather = MyRegExp.Match((string)sString);
+			Regex MyRegExp = new Regex((string)sExpStr, RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.Singleline);
+			Match MyMather = MyRegExp.Match((string)sString);
 			
 			// A failed match returns an empty string, not null.
 			if (!MyMather.Success)
 			{
-				functionReturnValue = "";
+				return "";
 			}
 			else if (MyMather.Groups.Count <= 1)
 			{
-				functionReturnValue = MyMather.Value;
+				return MyMather.Value;
 			}
 			else
 			{
 				// Only the first group is returned; later groups are dropped.
-				functionReturnValue = MyMather.Groups[1].Value;
+				return MyMather.Groups[1].Value;
 			}
-			
-			
-			return functionReturnValue;
 		}
 	}
 }
