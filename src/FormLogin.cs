@@ -72,7 +72,6 @@ namespace 备案批量查询
 			BTN_Login.Enabled = false;
 			try
 			{
-				string result = "";
 				ClassGetHtmlCode htmlCode = new ClassGetHtmlCode();
 				string url = string.Concat(new string[]
 				{
@@ -83,7 +82,7 @@ namespace 备案批量查询
 					StringResources.StringLookup.GetString(1176),
 					DateTime.Now.ToShortTimeString()
 				});
-				result = htmlCode.GetHtmlCode(url, StringResources.StringLookup.GetString(1202));
+				string result = htmlCode.GetHtmlCode(url, StringResources.StringLookup.GetString(1202));
 				if (result.Length < 4)
 				{
 					LB_State.Text = StringResources.StringLookup.GetString(1218) + result;
@@ -224,9 +223,7 @@ namespace 备案批量查询
 			{
 				return;
 			}
-			int x = -e.X;
-			int y = -e.Y;
-			mouseOffset = new Point(x, y);
+			mouseOffset = new Point(-e.X, -e.Y);
 			isMouseDown = true;
 		}
 
